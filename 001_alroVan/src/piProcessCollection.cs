@@ -37,6 +37,8 @@ namespace alroVan
 
       // The version is the save time, so every save writes a different value.
       string sXMLVersion = piUtility.encodeDateTime( DateTime.Now );
+      // The version is also kept on the object, so it matches what was just written.
+      this.version = sXMLVersion;
       xnl = xd.CreateNode( XmlNodeType.Element, ITEM_XML_VERSION, "" );
       xnl.InnerText = sXMLVersion;
       xnInfo.AppendChild( xnl );

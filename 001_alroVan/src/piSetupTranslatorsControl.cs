@@ -699,9 +699,9 @@ namespace alroVan
                         {
                             // Every shared delimiter is listed and ticked when the current
                             // translator uses it, so the tick marks show the translator's own set.
-                            int ctr = lbDelimiters.Items.Add(itm.val);
+                            int ctr = lbDelimiters.Items.Add(itm.Value);
 
-                            if (delimiter.contains(current.delimiters, itm.val))
+                            if (delimiter.contains(current.delimiters, itm.Value))
                                 lbDelimiters.SetItemChecked(ctr, true);
 
                         }
@@ -714,7 +714,7 @@ namespace alroVan
 
                         foreach (delimiter itm in piTranslatorCollection.delimiters)
                         {
-                            string definitive = itm.val;
+                            string definitive = itm.Value;
                             lbDefaultDelimiters.Items.Add(definitive);
                         }
                     }
@@ -869,7 +869,7 @@ namespace alroVan
 
                 foreach (delimiter del in piTranslatorCollection.delimiters)
                 {
-                    dlgGetItem.list.Items.Add(del.val);
+                    dlgGetItem.list.Items.Add(del.Value);
                 }
 
                 dlgGetItem.title = "New translator - Select delimiter";

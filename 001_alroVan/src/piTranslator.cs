@@ -76,7 +76,7 @@ namespace alroVan
             foreach (delimiter b in this.delimiters)
             {
                 // Each delimiter is saved as its own element, in list order.
-                piBaseXML.addItem(ref xd, ref xnMain, ITEM_DELIMITER, b.val);
+                piBaseXML.addItem(ref xd, ref xnMain, ITEM_DELIMITER, b.Value);
             }
 
             //now the translator items
@@ -159,7 +159,7 @@ namespace alroVan
         public List<string> parse(string s)
         {
             // The barcode is converted to plain text before splitting.
-            s = barcodeArray.toAscii(s);
+            s = barcodeArray.ToAscii(s);
 
             List<string> l = new List<string>();
 
@@ -173,7 +173,7 @@ namespace alroVan
                 foreach (delimiter d in this.delimiters)
                 {
                     // Each delimiter's control string becomes a single split character.
-                    char c = barcodeArray.fromControlString(d.val);
+                    char c = barcodeArray.fromControlString(d.Value);
                     delimString += c;
                 }
 

@@ -40,7 +40,7 @@ namespace alroVan
             foreach (delimiter d in piTranslatorCollection.delimiters)
             {                
                 xn = xd.CreateNode(System.Xml.XmlNodeType.Element, ITEM_DELIMITER_ITEM, "");
-                xn.InnerText = d.val;
+                xn.InnerText = d.Value;
                 xnTop.AppendChild(xn);
             }
 

@@ -313,7 +313,7 @@ namespace alroVan
                     f.ShowDialog();
 
                     //update show in template
-                    t.show = f.item.show;
+                    t.show = f.item.Visible;
 
                     foreach (pwItems pw in pwItems.list)
                     {
@@ -367,7 +367,7 @@ namespace alroVan
 
             CheckBox cb = new CheckBox();
             cb.Name = pwi.name;
-            cb.Checked = pwi.show;
+            cb.Checked = pwi.Visible;
             b.Parent.Controls.Add(cb);
             width = 13;
             cb.Location = new Point(id_tx, y + 2);
@@ -421,7 +421,7 @@ namespace alroVan
                     {
                         if (pw.name == cb.Name)
                         {
-                            pw.show = cb.Checked;
+                            pw.Visible = cb.Checked;
                             // Hiding an auto sets its from, to and current values back to the item
                             // default, so that a hidden auto does not multiply the record count.
                             if (!cb.Checked)
@@ -548,8 +548,8 @@ namespace alroVan
 
                                 switch (item.dataType)
                                 {
-                                    case piDatatype.DATA_TYPE.INTEGER:
-                                    case piDatatype.DATA_TYPE.LTEXT:
+                                    case piDatatype.DATA_TYPE.NUMERIC:
+                                    case piDatatype.DATA_TYPE.TEXT:
                                         TextBox txb = new TextBox();
                                         gbItems.Controls.Add(txb);
                                         txb.Location = new Point(CONTROL_X, y);
@@ -923,9 +923,9 @@ namespace alroVan
             foreach (ucAuto uca in ucAuto.autoCtls)
             {
                 // Hidden autos are collected the same way, using the ucAuto name.
-                if (!pwItems.fromID(uca.itemID).show)
+                if (!pwItems.fromID(uca.itemID).Visible)
                 {
-                    delenda.Add(uca.name);
+                    delenda.Add(uca.RuleName);
                 }
             }
 
@@ -1092,7 +1092,7 @@ namespace alroVan
             bool allAboveAutosDone = false;
             if (ucAuto.autoCtls.Count > 0)
             {
-                if (ucAuto.autoCtls[ptr].inc(false))
+                if (ucAuto.autoCtls[ptr].IncrementAfterPost(false))
                 {
                     ucAuto.autoCtls[ptr].resetRollover();
                     if (ptr > 0)
@@ -1479,8 +1479,8 @@ namespace alroVan
                                 {
                                     switch (item.dataType)
                                     {
-                                        case piDatatype.DATA_TYPE.INTEGER:
-                                        case piDatatype.DATA_TYPE.LTEXT:
+                                        case piDatatype.DATA_TYPE.NUMERIC:
+                                        case piDatatype.DATA_TYPE.TEXT:
                                             name = "tb" + name;
                                             TextBox tb = (TextBox)gbItems.Controls[name];
                                             if (tb != null)
@@ -1573,8 +1573,8 @@ namespace alroVan
                             case piTemplateItemBase.CONTROL_TYPE.USER:
                                 switch (item.dataType)
                                 {
-                                    case piDatatype.DATA_TYPE.INTEGER:
-                                    case piDatatype.DATA_TYPE.LTEXT:
+                                    case piDatatype.DATA_TYPE.NUMERIC:
+                                    case piDatatype.DATA_TYPE.TEXT:
                                         name = "tb" + name;
                                         s = ((TextBox)gbItems.Controls[name]).Text;
                                         piBaseXML.addItem(ref xdoc, ref xnItems, string.Format("id_{0}", id), s);

@@ -182,12 +182,12 @@ namespace piWriter
                 {
                     switch (itemBase.controlType)
                     {
-                        case piTemplateItemBase.CONTROL_TYPE.button:
+                        case piTemplateItemBase.CONTROL_TYPE.AUTO:
                             foreach (ucAuto current2 in ucAuto.autoCtls)
                             {
                                 if (current2.itemID == itemBase.id)
                                 {
-                                    // A button item sets both ends of its auto range to the same
+                                    // An auto item sets both ends of its auto range to the same
                                     // value.
                                     current2.fromValue = val;
                                     current2.toValue = val;
@@ -197,12 +197,12 @@ namespace piWriter
                             }
                             break;
 
-                        case piTemplateItemBase.CONTROL_TYPE.text:
+                        case piTemplateItemBase.CONTROL_TYPE.USER:
                         {
                             switch (item.dataType)
                             {
-                                case piDatatype.DATA_TYPE.String:
-                                case piDatatype.DATA_TYPE.Integer:
+                                case piDatatype.DATA_TYPE.TEXT:
+                                case piDatatype.DATA_TYPE.NUMERIC:
                                 {
                                     TextBox box = (TextBox) base.gbItems.Controls[$"tb{itemBase.name}"];
                                     if (box != null)
@@ -211,9 +211,9 @@ namespace piWriter
                                     }
                                     return;
                                 }
-                                // Date items fall through to the combo box, which is set only when
-                                // the value is one of the item's list entries.
-                                case piDatatype.DATA_TYPE.Date:
+                                // List items go on to the combo box, which is set only when the
+                                // value is one of the item's list entries.
+                                case piDatatype.DATA_TYPE.LIST:
                                     break;
 
                                 default:
