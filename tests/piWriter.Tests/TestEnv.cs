@@ -31,10 +31,15 @@ namespace piWriter.Tests
             piFiles.PATH_CONFIG = piFiles.PATH_DATA + "Config";
             piFiles.PATH_DEVICES = piFiles.PATH_DATA + "Devices";
             piFiles.PATH_TEST = piFiles.PATH_DATA + "testData";
+            piLog.logFile = root + "/log.txt";
+            piLog.logFileBak = root + "/logBak.txt";
+            Directory.CreateDirectory(root);
+            File.WriteAllText(piLog.logFile, "");
 
             piTranslatorCollection.delimiters.Clear();
             piTranslatorCollection.assignmentOrders.Clear();
             piTemplateBase.current = null;
+            pidbLite.current = null;
             piTranslator.current = null;
             piColumnInfo.list.Clear();
             pwItems.list.Clear();
