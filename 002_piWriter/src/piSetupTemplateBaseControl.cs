@@ -238,21 +238,29 @@ namespace piWriter
 
             this.tsbAdd.Image = (Image)resources.GetObject("tsbAdd.Image");
             this.tsbAdd.Name = "tsbAdd";
+            this.tsbAdd.Text = "Add";
+            this.tsbAdd.TextImageRelation = TextImageRelation.ImageAboveText;
             this.tsbAdd.ToolTipText = "Add template";
             this.tsbAdd.Click += new EventHandler(this.TsbAdd_Click);
 
             this.tsbCopy.Image = (Image)resources.GetObject("tsbCopy.Image");
             this.tsbCopy.Name = "tsbCopy";
+            this.tsbCopy.Text = "Copy";
+            this.tsbCopy.TextImageRelation = TextImageRelation.ImageAboveText;
             this.tsbCopy.ToolTipText = "Copy template";
             this.tsbCopy.Click += new EventHandler(this.TsbCopy_Click);
 
             this.tsbRemove.Image = (Image)resources.GetObject("tsbRemove.Image");
             this.tsbRemove.Name = "tsbRemove";
+            this.tsbRemove.Text = "Remove";
+            this.tsbRemove.TextImageRelation = TextImageRelation.ImageAboveText;
             this.tsbRemove.ToolTipText = "Remove template";
             this.tsbRemove.Click += new EventHandler(this.TsbRemove_Click);
 
             this.tsbEditItems.Image = (Image)resources.GetObject("tsbEditItems.Image");
             this.tsbEditItems.Name = "tsbEditItems";
+            this.tsbEditItems.Text = "Edit items";
+            this.tsbEditItems.TextImageRelation = TextImageRelation.ImageAboveText;
             this.tsbEditItems.ToolTipText = "Edit template items";
             this.tsbEditItems.Click += new EventHandler(this.TsbEditItems_Click);
 

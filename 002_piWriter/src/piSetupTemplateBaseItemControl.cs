@@ -259,26 +259,36 @@ namespace piWriter
 
             this.tsbBack.Image = (Image)resources.GetObject("tsbBack.Image");
             this.tsbBack.Name = "tsbBack";
+            this.tsbBack.Text = "Back";
+            this.tsbBack.TextImageRelation = TextImageRelation.ImageAboveText;
             this.tsbBack.ToolTipText = "Back to templates";
             this.tsbBack.Click += new EventHandler(this.TsbBack_Click);
 
             this.tsbAdd.Image = (Image)resources.GetObject("tsbAdd.Image");
             this.tsbAdd.Name = "tsbAdd";
+            this.tsbAdd.Text = "Add item";
+            this.tsbAdd.TextImageRelation = TextImageRelation.ImageAboveText;
             this.tsbAdd.ToolTipText = "Add item";
             this.tsbAdd.Click += new EventHandler(this.TsbAdd_Click);
 
             this.tsbRemove.Image = (Image)resources.GetObject("tsbRemove.Image");
             this.tsbRemove.Name = "tsbRemove";
+            this.tsbRemove.Text = "Remove";
+            this.tsbRemove.TextImageRelation = TextImageRelation.ImageAboveText;
             this.tsbRemove.ToolTipText = "Remove item";
             this.tsbRemove.Click += new EventHandler(this.TsbRemove_Click);
 
             this.tsbUp.Image = (Image)resources.GetObject("tsbUp.Image");
             this.tsbUp.Name = "tsbUp";
+            this.tsbUp.Text = "Up";
+            this.tsbUp.TextImageRelation = TextImageRelation.ImageAboveText;
             this.tsbUp.ToolTipText = "Move item up";
             this.tsbUp.Click += new EventHandler(this.TsbUp_Click);
 
             this.tsbDown.Image = (Image)resources.GetObject("tsbDown.Image");
             this.tsbDown.Name = "tsbDown";
+            this.tsbDown.Text = "Down";
+            this.tsbDown.TextImageRelation = TextImageRelation.ImageAboveText;
             this.tsbDown.ToolTipText = "Move item down";
             this.tsbDown.Click += new EventHandler(this.TsbDown_Click);
 
