@@ -502,7 +502,7 @@ namespace alroVan
                     piItem item = (piItem) piItem.list.fromID(pwi.itemID);
                     if (item != null)
                     {
-                        if (pwi.controlType == piTemplateItemBase.CONTROL_TYPE.USER)
+                        if (pwi.controlType == piTemplateItemBase.CONTROL_TYPE.NORMAL)
                         {
                             Button bProperties = new Button();
                             gbItems.Controls.Add(bProperties);

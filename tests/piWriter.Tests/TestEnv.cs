@@ -81,8 +81,13 @@ namespace piWriter.Tests
             try { Directory.Delete(root, true); } catch (IOException) { }
         }
 
-        public static T field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(o);
+        public static T field<T>(object o, string name)
+        {
+            Type t = o.GetType();
+            while (t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static) == null)
+                t = t.BaseType;
+            return (T)t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(o);
+        }
 
         public static T control<T>(Control parent, string name) where T : Control =>
             (T)parent.Controls.Find(name, true).First(c => c is T);
@@ -92,12 +97,12 @@ namespace piWriter.Tests
         /// <summary>
         /// Answers the next dialog of type T while it is shown modally.
         /// </summary>
-        public static void answer<T>(Action<T> act) where T : Form
+        public static void answer<T>(Action<T> act, string text = null) where T : Form
         {
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
             {
-                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal && (text == null || f.Text == text));
                 if (dlg != null)
                 {
                     t.Stop();

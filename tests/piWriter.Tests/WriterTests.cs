@@ -1,0 +1,135 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using alroVan;
+using Xunit;
+
+namespace piWriter.Tests
+{
+    /// <summary>
+    /// The Writer tab on a template with a translator, User items (text, number, list) and two
+    /// Auto items: Level (Increment after a post) and Suffix1 (Reset).
+    /// </summary>
+    public class WriterTests
+    {
+        readonly TestEnv env = new TestEnv();
+        readonly frmMain main;
+        readonly ucPiWriterLite writer;
+        readonly piTemplateBase template;
+
+        public WriterTests()
+        {
+            main = env.startMain();
+            item("Level").defaultText = "1";
+            item("Suffix1").defaultText = "A";
+            item("Generic1").dataType = piDatatype.DATA_TYPE.NUMERIC;
+            piItem stain = item("Stain");
+            stain.dataType = piDatatype.DATA_TYPE.LIST;
+            stain.listItems.AddRange(new[] { "H&E", "PAS" });
+            stain.defaultText = "H&E";
+            piItem.list.save();
+
+            piTranslator translator = new piTranslator { id = 0, name = "scan" };
+            translator.delimiters.Add(new delimiter(","));
+            foreach (string name in new[] { "CaseNo", "Generic1", "Stain" })
+                translator.items.Add(new piTranslatorItem { name = name, assignedItemID = item(name).id });
+            piTranslator.list.Add(translator);
+            piTranslator.list.save();
+
+            template = new piTemplateBase { id = 0, name = "slides", templateType = piTemplateBase.TEMPLATE_TYPE.SLIDE, translatorID = 0 };
+            foreach (var (name, type) in new[] { ("UserInitials", "Normal"), ("CaseNo", "User"), ("Generic1", "User"), ("Stain", "User"), ("Level", "Auto"), ("Suffix1", "Auto"), ("TemplateID", "Normal") })
+                template.items.Add(new piTemplateItemBase(item(name).id) { controlType = piTemplateItemBase.controlTypeFromText(type) });
+            template.autos.insert(0, "Level");
+            template.autos.insert(1, "Suffix1");
+            template.autos[0].postAction = piAuto.AUTO_POST_ACTION.INCREMENT;
+            template.autos[1].postAction = piAuto.AUTO_POST_ACTION.RESET;
+            piTemplateBase.list.Add(template);
+            piTemplateBase.list.save();
+
+            writer = TestEnv.field<ucPiWriterLite>(main, "ucPiWriter");
+            showWriterAgain();
+        }
+
+        static piItem item(string name) => (piItem)piItem.list.fromName(name);
+
+        void showWriterAgain()
+        {
+            TabControl tabs = TestEnv.field<TabControl>(main, "tabEdit");
+            tabs.SelectedIndex = 3;
+            tabs.SelectedIndex = 0;
+            Application.DoEvents();
+        }
+
+        T box<T>(string name) where T : Control => TestEnv.control<T>(writer, name);
+
+        ucAuto auto(string name) => ucAuto.autoCtls.First(a => a.RuleName == name);
+
+        void type(string caseNo, string number, string stain, string levels, string suffixes)
+        {
+            box<TextBox>("tbCaseNo").Text = caseNo;
+            box<TextBox>("tbGeneric1").Text = number;
+            box<ComboBox>("cbStain").SelectedItem = stain;
+            auto("Level").fromValue = levels.Split('.')[0];
+            auto("Level").toValue = levels.Split('.')[1];
+            auto("Suffix1").fromValue = suffixes.Split('.')[0];
+            auto("Suffix1").toValue = suffixes.Split('.')[1];
+        }
+
+        List<DataRow> session() =>
+            pidbLite.current.getWIPDataTable("SELECT * FROM piSession ORDER BY pi106").Rows.Cast<DataRow>().ToList();
+
+        [Fact]
+        public void AddQueuesOneRecordPerAutoCombinationThenAppliesPostActions()
+        {
+            using (env)
+            {
+                Assert.Single(writer.Controls.Find("tbCaseNo", true));
+                type("C-17", "5", "PAS", "1.2", "A.B");
+                Assert.Equal("4", TestEnv.field<TextBox>(writer, "tbCount").Text);
+
+                TestEnv.click(writer, "tsbAdd");
+
+                List<DataRow> rows = session();
+                Assert.Equal(new[] { "1A", "1B", "2A", "2B" }, rows.Select(r => $"{r["pi5"]}{r["pi3"]}"));
+                Assert.All(rows, r => Assert.Equal("C-17|5|PAS|0", $"{r["pi2"]}|{r["pi99"]}|{r["pi7"]}|{r["pi108"]}"));
+                Assert.Equal(4, rows.Select(r => r["pi112"]).Distinct().Count());
+                Assert.Equal(4, rows.Select(r => r["pi106"]).Distinct().Count());
+                Assert.Equal("3", auto("Level").fromValue);
+                Assert.Equal("A", auto("Suffix1").fromValue);
+                Assert.Equal("A", auto("Suffix1").toValue);
+            }
+        }
+
+        [Fact]
+        public void UnmeasurableRangeIsRefused()
+        {
+            using (env)
+            {
+                type("C-17", "5", "PAS", "B.A", "A.A");
+                TextBox count = TestEnv.field<TextBox>(writer, "tbCount");
+                Assert.Equal("-1", count.Text);
+                Assert.Equal(System.Drawing.Color.Red, count.BackColor);
+
+                bool asked = false;
+                TestEnv.answer<Form>(d => { asked = true; d.Close(); }, "Warning");
+                TestEnv.click(writer, "tsbAdd");
+                Assert.True(asked);
+                Assert.Empty(session());
+            }
+        }
+
+        [Fact]
+        public void RecordCountItemSetsHowManyRecordsAreAdded()
+        {
+            using (env)
+            {
+                piEnvironmentLite.current.siRecordCount = "Generic1";
+                type("C-17", "3", "PAS", "1.9", "A.A");
+                box<TextBox>("tbGeneric1").Text = "3";
+                TestEnv.click(writer, "tsbAdd");
+                Assert.Equal(new[] { "1", "2", "3" }, session().Select(r => (string)r["pi5"]));
+            }
+        }
+    }
+}
