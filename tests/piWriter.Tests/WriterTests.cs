@@ -131,5 +131,79 @@ namespace piWriter.Tests
                 Assert.Equal(new[] { "1", "2", "3" }, session().Select(r => (string)r["pi5"]));
             }
         }
+    
+        void scan(string barcode)
+        {
+            Control scanner = TestEnv.control<BarcodeTextBox>(writer, "tbScanner");
+            scanner.Text = barcode;
+            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(scanner, new object[] { new KeyEventArgs(Keys.Return) });
+        }
+
+        [Fact]
+        public void ScanIsSplitIntoItsItemsAndAdded()
+        {
+            using (env)
+            {
+                type("", "", "H&E", "1.1", "A.A");
+                scan("C-20,7,PAS");
+                Assert.Equal("C-20|7|PAS|1|A", string.Join("|", session().Select(r => $"{r["pi2"]}|{r["pi99"]}|{r["pi7"]}|{r["pi5"]}|{r["pi3"]}")));
+
+                piEnvironmentLite.current.scanDataToScreenItemsOnly = true;
+                scan("C-21,8,H&E");
+                Assert.Single(session());
+                Assert.Equal("C-21", box<TextBox>("tbCaseNo").Text);
+                Assert.Equal("8", box<TextBox>("tbGeneric1").Text);
+                Assert.Equal("H&E", box<ComboBox>("cbStain").SelectedItem);
+            }
+        }
+
+        [Fact]
+        public void ToPrinterWritesSelectedRowsToCacheFilesAndTakesThemOffTheQueue()
+        {
+            using (env)
+            {
+                type("C-17", "5", "PAS", "1.2", "A.A");
+                TestEnv.click(writer, "tsbAdd");
+                List<DataRow> rows = session();
+
+                string warning = null;
+                TestEnv.answer<frmWarning>(d => { warning = d.caption; d.Close(); });
+                writer.sessionGrid.selectAll();
+                TestEnv.click(writer, "tsbPrint");
+                Assert.Equal("Please select a valid Cache directory!", warning);
+                Assert.Equal(2, session().Count);
+
+                string cache = System.IO.Path.Combine(env.root, "cache");
+                System.IO.Directory.CreateDirectory(cache);
+                piEnvironmentLite.current.cache = cache;
+                writer.sessionGrid.selectAll();
+                TestEnv.click(writer, "tsbPrint");
+
+                Assert.Empty(session());
+                foreach (DataRow row in rows)
+                {
+                    string file = System.IO.Path.Combine(cache, $"_{row["pi112"]}.txt");
+                    Assert.Equal($",C-17,5,PAS,{row["pi5"]},A,slides,", System.IO.File.ReadAllText(file).TrimEnd());
+                    System.DateTime time = System.DateTimeOffset.FromUnixTimeMilliseconds(System.Convert.ToInt64(row["pi106"])).LocalDateTime;
+                    Assert.Equal(time, System.IO.File.GetLastWriteTime(file));
+                }
+            }
+        }
+
+        [Fact]
+        public void SelectAllAndDeleteEmptyTheQueue()
+        {
+            using (env)
+            {
+                type("C-17", "5", "PAS", "1.3", "A.A");
+                TestEnv.click(writer, "tsbAdd");
+                Assert.Equal(3, session().Count);
+                TestEnv.click(writer, "tsbSelectAll");
+                Assert.Equal(3, TestEnv.field<DataGridView>(writer.sessionGrid, "dgvDataView").SelectedRows.Count);
+                TestEnv.click(writer, "tsbRemoveSelected");
+                Assert.Empty(session());
+            }
+        }
     }
 }
