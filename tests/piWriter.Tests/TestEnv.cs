@@ -40,6 +40,8 @@ namespace piWriter.Tests
             piTranslatorCollection.assignmentOrders.Clear();
             piTemplateBase.current = null;
             pidbLite.current = null;
+            piEnvironment.current = null;
+            piEnvironmentLite.current = null;
             piTranslator.current = null;
             piColumnInfo.list.Clear();
             pwItems.list.Clear();

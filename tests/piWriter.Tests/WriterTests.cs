@@ -205,5 +205,76 @@ namespace piWriter.Tests
                 Assert.Empty(session());
             }
         }
+    
+        [Fact]
+        public void AutoAddIsSavedAndWritesEachNewRecordToTheCache()
+        {
+            using (env)
+            {
+                TestEnv.click(writer, "tsbAutoPrint");
+                Assert.Contains("<autoSendToDevice>True</autoSendToDevice>", System.IO.File.ReadAllText(env.config("hub.xml")));
+                Assert.Contains("<autoPrint>True</autoPrint>", System.IO.File.ReadAllText(env.config("userSettings.xml")));
+
+                type("C-17", "5", "PAS", "1.1", "A.A");
+                TestEnv.answer<frmWarning>(d => d.Close());
+                TestEnv.click(writer, "tsbAdd");
+                Assert.Single(session());
+
+                string cache = System.IO.Path.Combine(env.root, "cache");
+                System.IO.Directory.CreateDirectory(cache);
+                piEnvironmentLite.current.cache = cache;
+                TestEnv.click(writer, "tsbAdd");
+                Assert.Single(session());
+                Assert.Equal(",C-17,5,PAS,2,A,slides,", System.IO.File.ReadAllText(System.IO.Directory.GetFiles(cache).Single()).TrimEnd());
+            }
+        }
+
+        [Fact]
+        public void HiddenItemIsBlankedAndPostActionsAreSavedInTheTemplate()
+        {
+            using (env)
+            {
+                type("C-17", "5", "PAS", "1.1", "A.A");
+                CheckBox show = TestEnv.control<CheckBox>(writer, "CaseNo");
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(show, new object[] { System.EventArgs.Empty });
+                Assert.False(show.Checked);
+                TestEnv.click(writer, "tsbAdd");
+                Assert.Equal("", session().Single()["pi2"]);
+                Assert.Contains("<controlType>User</controlType><id>2</id><reset>1</reset><show>0</show>", env.xml("template.xml"));
+
+                foreach (var (name, action) in new[] { ("Stain", "Nothing"), ("Level", "Reset") })
+                {
+                    TestEnv.answer<frmEditItemProperties>(d => { TestEnv.control<ComboBox>(d, "cbPostAction").SelectedItem = action; d.DialogResult = DialogResult.OK; });
+                    TestEnv.control<Button>(writer, "btn" + name).PerformClick();
+                }
+                Assert.Contains("<controlType>User</controlType><id>7</id><reset>0</reset>", env.xml("template.xml"));
+                piTemplateBase.list.Clear();
+                piTemplateBase.list.loadXML();
+                Assert.Equal(piAuto.AUTO_POST_ACTION.RESET, ((piTemplateBase)piTemplateBase.list[0]).autos.fromName("Level").postAction);
+            }
+        }
+
+        [Fact]
+        public void UserSettingsComeBackAfterTheNextStart()
+        {
+            using (env)
+            {
+                type("C-17", "5", "PAS", "2.3", "B.C");
+                TestEnv.click(writer, "tsbAutoPrint");
+                main.Dispose();
+
+                frmMain again = env.startMain();
+                ucPiWriterLite next = TestEnv.field<ucPiWriterLite>(again, "ucPiWriter");
+                System.DateTime until = System.DateTime.Now.AddSeconds(1.5);
+                while (System.DateTime.Now < until)
+                    Application.DoEvents();
+
+                Assert.Equal("C-17", TestEnv.control<TextBox>(next, "tbCaseNo").Text);
+                Assert.Equal("5", TestEnv.control<TextBox>(next, "tbGeneric1").Text);
+                Assert.Equal("PAS", TestEnv.control<ComboBox>(next, "cbStain").SelectedItem);
+                Assert.Equal("2-3 B-C", $"{auto("Level").fromValue}-{auto("Level").toValue} {auto("Suffix1").fromValue}-{auto("Suffix1").toValue}");
+                Assert.True(TestEnv.field<ToolStripButton>(next, "tsbAutoPrint").Checked);
+            }
+        }
     }
 }
