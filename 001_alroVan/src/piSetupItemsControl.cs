@@ -578,6 +578,7 @@ namespace alroVan
                     if (item.defaultText != cbDefaultText.SelectedItem.ToString())
                     {
                         item.defaultText = cbDefaultText.SelectedItem.ToString();
+                        piItem.list.save();
                     }
                 }
             }

@@ -220,10 +220,10 @@ namespace alroVan
                 pbObjectType.Image = piObjectType.imageFromType(translator.translatorType);
                 cbObjectType.Text = piObjectType.nameFromType(translator.translatorType);
                 updateDelimiters();
-                updateAssignments(true);
             }
             else
                 showSelectedTranslatorInfo(false);
+            updateAssignments(true);
         }
 
         public void showSelectedTranslatorInfo(bool val)
@@ -359,8 +359,15 @@ namespace alroVan
             }
         }
 
+        /// <summary>
+        /// Rebuilds the assignment list for the current mode; force rebuilds it even when the mode
+        /// has not changed, as after another translator is selected.
+        /// </summary>
         private void updateAssignments(bool force = false)
         {
+            if (force)
+                currentDisplayMode = DISPLAY_MODE.NONE;
+            updateDisplayMode();
         }
 
         private void LbTranslator_DrawItem(object sender, DrawItemEventArgs e)

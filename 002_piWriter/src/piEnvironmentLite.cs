@@ -24,6 +24,7 @@ namespace piWriter {
         private bool _scanDataToScreenItemsOnly;
 
         [Category("File granulation (MS)")]
+        [DisplayName(GRANULATION)]
         public int fileGranulationMS {
             get { return _fileGranulationMS; }
             set { _fileGranulationMS = value; } }
