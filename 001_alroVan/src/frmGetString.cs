@@ -18,7 +18,9 @@ namespace alroVan
 
         public frmGetString(bool barcode)
         {
-            InitializeComponent(barcode ? new BarcodeTextBox() : new TextBox());
+            // A BarcodeTextBox inserts typed characters itself, so like the library's other barcode
+            // boxes it is read-only to the plain TextBox input.
+            InitializeComponent(barcode ? new BarcodeTextBox { ReadOnly = true, BackColor = SystemColors.Info } : new TextBox());
         }
 
         public string Prompt
