@@ -133,10 +133,6 @@ namespace alroVan
         {
             piTemplateBase ny = new piTemplateBase();
 
-            // The ID is set before fromXML, which runs base.fromXML and may overwrite it with the
-            // ID held in the XML.
-            ny.id = piTemplateBase.list.getNextID();
-
             System.Xml.XmlDocument xd = new XmlDocument();
             System.Xml.XmlNode xn = xd.CreateNode(XmlNodeType.Element, "main", "");
             xd.AppendChild(xn);
@@ -144,7 +140,8 @@ namespace alroVan
             this.toXML(ref xd, ref xn);
 
             ny.fromXML(xn);
-            // The name is set after fromXML so the copied name does not survive.
+            // The ID and name are set after fromXML so the copied ones do not survive.
+            ny.id = piTemplateBase.list.getNextID();
             ny.name = piTemplateBase.getUniqueName();
 
             return (ny);

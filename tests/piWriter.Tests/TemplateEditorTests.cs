@@ -6,26 +6,33 @@ namespace piWriter.Tests
 {
     public class TemplateEditorTests
     {
+        // Adds a template on the Edit Templates tab and gives it Level as an Auto item and CaseNo as a User item.
+        private static (piSetupTemplateBaseControl, piSetupTemplateBaseItemControl) addTemplateWithAutoAndUserItems(TestEnv env)
+        {
+            frmMain f = env.startMain();
+            TestEnv.field<TabControl>(f, "tabEdit").SelectedIndex = 3;
+            piSetupTemplateBaseControl templates = TestEnv.field<piSetupTemplateBaseControl>(f, "ucTemplates");
+            piSetupTemplateBaseItemControl items = TestEnv.field<piSetupTemplateBaseItemControl>(f, "ucTemplateItems");
+            TestEnv.click(templates, "tsbAdd");
+            TestEnv.click(templates, "tsbEditItems");
+            Assert.True(items.Visible);
+            Assert.False(templates.Visible);
+
+            foreach (var (name, type) in new[] { ("Level", "Auto"), ("CaseNo", "User") })
+            {
+                TestEnv.answer<frmGetItem>(d => { d.list.SelectedItem = name; d.DialogResult = DialogResult.OK; });
+                TestEnv.click(items, "tsbAdd");
+                TestEnv.field<ComboBox>(items, "cbControlType").SelectedItem = type;
+            }
+            return (templates, items);
+        }
+
         [Fact]
         public void TemplateWithAutoAndUserItemsIsSavedAndItsAutoFollowsTheItem()
         {
             using (TestEnv env = new TestEnv())
             {
-                frmMain f = env.startMain();
-                TestEnv.field<TabControl>(f, "tabEdit").SelectedIndex = 3;
-                piSetupTemplateBaseControl templates = TestEnv.field<piSetupTemplateBaseControl>(f, "ucTemplates");
-                piSetupTemplateBaseItemControl items = TestEnv.field<piSetupTemplateBaseItemControl>(f, "ucTemplateItems");
-                TestEnv.click(templates, "tsbAdd");
-                TestEnv.click(templates, "tsbEditItems");
-                Assert.True(items.Visible);
-                Assert.False(templates.Visible);
-
-                foreach (var (name, type) in new[] { ("Level", "Auto"), ("CaseNo", "User") })
-                {
-                    TestEnv.answer<frmGetItem>(d => { d.list.SelectedItem = name; d.DialogResult = DialogResult.OK; });
-                    TestEnv.click(items, "tsbAdd");
-                    TestEnv.field<ComboBox>(items, "cbControlType").SelectedItem = type;
-                }
+                var (templates, items) = addTemplateWithAutoAndUserItems(env);
 
                 string xml = env.xml("template.xml");
                 Assert.Contains("<templateItem><controlType>Auto</controlType><id>5</id>", xml);
@@ -49,6 +56,28 @@ namespace piWriter.Tests
                 TestEnv.click(items, "tsbBack");
                 Assert.True(templates.Visible);
                 Assert.False(items.Visible);
+            }
+        }
+
+        [Fact]
+        public void CopyGetsItsOwnIdAndNameWithTheSameItemsAndAutos()
+        {
+            using (TestEnv env = new TestEnv())
+            {
+                var (templates, items) = addTemplateWithAutoAndUserItems(env);
+                TestEnv.click(items, "tsbBack");
+                TestEnv.click(templates, "tsbCopy");
+
+                piTemplateBase.list.Clear();
+                piTemplateBase.list.loadXML();
+                Assert.Equal(new[] { "template_0", "template_1" }, piTemplateBase.list.getAllNames());
+                piTemplateBase original = (piTemplateBase)piTemplateBase.list[0], copy = (piTemplateBase)piTemplateBase.list[1];
+                Assert.Equal(new[] { 0, 1 }, new[] { original.id, copy.id });
+                Assert.Equal(new[] { "Level", "CaseNo" }, copy.items.getAllNames());
+                Assert.Equal(piTemplateItemBase.CONTROL_TYPE.AUTO, ((piTemplateItemBase)copy.items[0]).controlType);
+                Assert.Equal(piTemplateItemBase.CONTROL_TYPE.USER, ((piTemplateItemBase)copy.items[1]).controlType);
+                Assert.Single(copy.autos);
+                Assert.Equal(piItem.ITEM_LEVEL_ID, copy.autos.fromName("Level").itemID);
             }
         }
 
