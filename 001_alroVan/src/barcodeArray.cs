@@ -58,7 +58,7 @@ namespace alroVan
             // -2 means keep the stored insertIndex (InsertChar uses -1 for the same purpose).
             if(_insertIndex != -2) insertIndex = _insertIndex;
             bool ret = false;
-            if (insertIndex >= 0 && insertIndex <= textASCII.Length)
+            if (insertIndex >= 0 && insertIndex < textASCII.Length)
             {
                 textASCII = textASCII.Remove(insertIndex, 1);
                 ret = true;
@@ -203,8 +203,8 @@ namespace alroVan
             //  count un-decoded characters
             for (int i = 0; i < asciiIndex; i++)
             {
-                //  if we are undecoding a control character
-                if (char.IsControl(textASCII[i]))
+                //  if we are undecoding a tab, the only character shown as a control string
+                if (textASCII[i] == '\t')
                 {
                     //  skip ahead the length of the control character
                     ret += "{TAB}".Length;

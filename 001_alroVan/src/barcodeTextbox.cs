@@ -31,12 +31,12 @@ namespace alroVan
                 // Left and Right step over a whole marker at a time.
                 case Keys.Right: { this.SelectionStart = incDisplayIndex(SelectionStart, Text); handled = true; break; }
                 case Keys.Left: { this.SelectionStart = decDisplayIndex(SelectionStart, Text); handled = true; break; }
-                case Keys.Delete: { deleteChar(); break; }
-                case Keys.Back: { backChar(); break; }
+                case Keys.Delete: { deleteChar(); handled = true; break; }
+                case Keys.Back: { backChar(); handled = true; break; }
                 case Keys.Control | Keys.C: { copy = true; break; }
                 // Paste replaces the whole content rather than inserting at the caret; {TAB}
                 // markers in the clipboard become tabs.
-                case Keys.Control | Keys.V: { textASCII = Clipboard.GetText(); Text = textDisplay; SelectionStart = Text.Length; break; }
+                case Keys.Control | Keys.V: { textASCII = Clipboard.GetText(); Text = textDisplay; SelectionStart = Text.Length; handled = true; break; }
                 // Only Return reaches base.OnKeyDown, so KeyDown subscribers see no other key.
                 case Keys.Return: { base.OnKeyDown(e); break; }
             }
@@ -80,6 +80,7 @@ namespace alroVan
             // Every Text change is synced back into textASCII. Listeners receive the display form.
             textASCII = this.Text;
             OnBarcodeChanged(new barcodeEventArgs(textDisplay));
+            base.OnTextChanged(e);
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
@@ -89,6 +90,7 @@ namespace alroVan
             if (!char.IsControl(e.KeyChar))
             {
                 insertChar(e.KeyChar);
+                e.Handled = true;
             }
         }
 
@@ -132,7 +134,7 @@ namespace alroVan
                             at--;
                             seek++;
                         }
-                        if (seek != "{TAB}".Length - 1 && at != 0)
+                        if (seek != "{TAB}".Length - 1 && text[at] == '{')
                         {
                             //  seek forward to end of control string '}'
                             while (text[at] != '}')
