@@ -42,9 +42,11 @@ namespace alroVan
                     // Quotes are doubled so a name containing an apostrophe stays one SQL literal;
                     // a null itemValue searches for ''. tableName is inserted unquoted.
                     sql = string.Format("SELECT ID FROM {0} WHERE Name='{1}'", tableName, (itemValue ?? "").Replace("'", "''"));
-                    rs = (SQLiteDataReader)pidbLite.current.execute(sql);
-                    rs.Read();
-                    return rs.GetInt32(0);
+                    // Closing the reader closes its connection; a value with no row gives -1.
+                    using (rs = (SQLiteDataReader)pidbLite.current.execute(sql))
+                    {
+                        return rs.Read() ? rs.GetInt32(0) : -1;
+                    }
                 }
                 else return -1;
             }

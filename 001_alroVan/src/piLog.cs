@@ -60,9 +60,10 @@ namespace alroVan
     var x = string.Format("\n[{0} {1}:{2}ms ({3}ms)] {4}", now.ToShortDateString(), now.ToLongTimeString(), now.Millisecond.ToString(), span.TotalMilliseconds.ToString(), s);
     lastTicks = now.Ticks;
 
-    // Clears a read-only attribute before appending. If the file does not exist yet, this call
-    // throws, and the catch turns logging off.
-    File.SetAttributes(logFile, FileAttributes.Normal);
+    // Clears a read-only attribute before appending; a file that does not exist yet is made by
+    // the append.
+    if (File.Exists(logFile))
+     File.SetAttributes(logFile, FileAttributes.Normal);
 
     File.AppendAllText(logFile, x);
    }

@@ -132,10 +132,10 @@ namespace alroVan
 
         public static void fillTable()
         {
-            foreach (piCorrectiveAction ca in piCorrectiveAction.list)
+            foreach (piTranslator t in piTranslator.list)
             {
-                string statement = ca.getInsertSQL();
-                ca.query(statement);
+                string statement = t.getInsertSQL();
+                t.query(statement);
             }
         }
 

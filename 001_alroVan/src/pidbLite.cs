@@ -90,7 +90,7 @@ namespace alroVan
         }
 
         /// <summary>
-        /// Any failure while filling the table is swallowed, so the caller gets an empty DataTable
+        /// Any failure while filling the table is logged, and the caller gets an empty DataTable
         /// rather than an exception. A failure to open the connection still throws.
         /// </summary>
         public DataTable getWIPDataTable(string sqlCommand)
@@ -111,7 +111,10 @@ namespace alroVan
                         {
                             adapter.Fill(data);
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            piLog.add(string.Format("getWIPDataTable: {0} [{1}]", ex.Message, sqlCommand));
+                        }
                     }
                 }
             }
@@ -216,25 +219,27 @@ namespace alroVan
         }
 
         /// <summary>
-        /// The returned reader keeps its connection open; nothing here closes either one, so the
-        /// caller owns that cleanup. Returns null on error.
+        /// The returned reader keeps its connection open until the caller closes the reader, which
+        /// closes the connection too. Returns null on error, with the connection closed.
         /// </summary>
         public override object execute(string sql)
         {
             object v = null;
+            SQLiteConnection conn = null;
             try
             {
                 lock (lockDB)
                 {
-                    SQLiteConnection conn = new SQLiteConnection(connectString);
+                    conn = new SQLiteConnection(connectString);
                     conn.Open();
 
                     SQLiteCommand c = new SQLiteCommand(sql, conn);
-                    v = c.ExecuteReader();
+                    v = c.ExecuteReader(CommandBehavior.CloseConnection);
                 }
             }
             catch (Exception ex)
             {
+                conn?.Dispose();
                 piLog.add(string.Format("execute: {0} [{1}]", ex.Message, sql));
             }
 
@@ -302,12 +307,12 @@ namespace alroVan
             return base.removeTable(table);
         }
         /// <summary>
-        /// Creates a new pidbBase, whose tableExists always returns false and whose query does
-        /// nothing, so this never returns false and never touches the database.
+        /// Builds the table in the current database when it is missing; an existing table is left
+        /// alone and gives false.
         /// </summary>
         public static bool updateDBTable(string tableName)
         {
-            pidbBase srdb = new pidbBase();
+            pidbBase srdb = current;
             if (srdb.tableExists(tableName))
             {
                 return false;

@@ -77,6 +77,36 @@ namespace piWriter.Tests
         }
 
         [Fact]
+        public void TranslatorTableIsFilledAndItsIdsAreLookedUpByName()
+        {
+            using (new TestEnv())
+            {
+                piFiles.init();
+                piItem.list.loadXML();
+                pidbLite.current = new pidbLite();
+                pidbLite.current.create();
+                piTranslator.list.Add(new piTranslator { id = 4, name = "scan" });
+                Assert.True(piTranslator.updateDBTable());
+                piTranslator.fillTable();
+
+                Assert.Equal(4, new filterColumnInfo { tableName = "piTranslator", itemValue = "scan" }.itemValueID);
+                Assert.Equal(-1, new filterColumnInfo { tableName = "piTranslator", itemValue = "none" }.itemValueID);
+                Assert.Equal(1, pidbLite.current.query("INSERT INTO piTranslator ('ID', 'Name') VALUES (5, 'more')"));
+            }
+        }
+
+        [Fact]
+        public void FirstLogEntryMakesTheLogFile()
+        {
+            using (new TestEnv())
+            {
+                System.IO.File.Delete(piLog.logFile);
+                piLog.add("first entry");
+                Assert.Contains("first entry", System.IO.File.ReadAllText(piLog.logFile));
+            }
+        }
+
+        [Fact]
         public void TranslatorSplitsABarcodeAtItsDelimiters()
         {
             piTranslator t = new piTranslator();
@@ -85,6 +115,7 @@ namespace piWriter.Tests
             Assert.Equal(new[] { "S23", "1234", "A", "", "2" }, t.parse("S23\t1234,A{TAB},2"));
             Assert.Empty(t.parse(""));
             Assert.Equal(new[] { "S23,1" }, new piTranslator().parse("S23,1"));
+            Assert.False(new barcodeArray { textASCII = "ab" }.remove());
         }
 
         [Theory]
