@@ -186,7 +186,7 @@ namespace alroVan
         {
             get
             {
-                return (piItem)lbItems.SelectedItem;
+                return currentItem;
             }
         }
 
@@ -204,9 +204,9 @@ namespace alroVan
             {
                 if (lbItems.SelectedItem != null)
                 {
-                    // Items are found by the name shown in the list box, so two items with the
-                    // same name cannot be told apart here.
-                    return piItem.list.fromName(lbItems.SelectedItem.ToString()) as piItem;
+                    // The list box holds piItem.list's names in the same order, so the selected
+                    // index finds the item even while two items share a name.
+                    return piItem.list[lbItems.SelectedIndex] as piItem;
                 }
                 else
                 {
@@ -238,7 +238,7 @@ namespace alroVan
                         lbList.Items.Add(item2);
                     }
 
-                    if (lbList.SelectedIndex > 0)
+                    if (lbList.SelectedIndex < 0 && lbList.Items.Count > 0)
                     {
                         lbList.SelectedIndex = 0;
                     }
@@ -300,29 +300,29 @@ namespace alroVan
                 {
                     case piDatatype.DATA_TYPE.TEXT:
                     case piDatatype.DATA_TYPE.UNKNOWN:
+                        cbDefaultText.Visible = false;
+                        tbDefaultText.Visible = true;
                         if (tbDefaultText.Text != item.defaultText)
                         {
-                            cbDefaultText.Visible = false;
-                            tbDefaultText.Visible = true;
                             tbDefaultText.Text = item.defaultText;
                         }
                         break;
 
                     case piDatatype.DATA_TYPE.DATETIME:
+                        cbDefaultText.Visible = false;
+                        tbDefaultText.Visible = true;
                         if (tbDefaultText.Text != item.defaultText)
                         {
-                            cbDefaultText.Visible = false;
-                            tbDefaultText.Visible = true;
                             tbDefaultText.Text = item.defaultText;
                         }
                         break;
 
 
                     case piDatatype.DATA_TYPE.NUMERIC:
+                        cbDefaultText.Visible = false;
+                        tbDefaultText.Visible = true;
                         if (tbDefaultText.Text != item.defaultText)
                         {
-                            cbDefaultText.Visible = false;
-                            tbDefaultText.Visible = true;
                             tbDefaultText.Text = item.defaultText;
                         }
                         break;
@@ -628,8 +628,15 @@ namespace alroVan
                             // nothing below runs.
                             new frmWarning() { caption = String.Format("Special name:{0} already used!", name), Text = "Warning" }.ShowDialog();
                             bError = true;
-                            cbSpecialItem.Checked = false;
+                            cbSpecialItem.Checked = item.specialItem = false;
                         }
+                    }
+
+                    // With no special name offered the item cannot become special.
+                    if (cbSpecialName.SelectedItem == null)
+                    {
+                        bError = true;
+                        cbSpecialItem.Checked = item.specialItem = false;
                     }
 
                     if (!bError)

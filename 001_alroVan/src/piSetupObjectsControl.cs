@@ -132,6 +132,7 @@ namespace alroVan
 			}
 
 			g.DrawString(name, e.Font, b, sr, sf);
+			sf.Dispose();
 
 			e.DrawFocusRectangle();
 		}
@@ -171,7 +172,8 @@ namespace alroVan
 		{
 			get
 			{
-				// Assumes an object type is selected, since SelectedItem is read directly.
+				// With no object type selected there is no current one.
+				if (lbObjectTypes.SelectedItem == null) return null;
 				return (piObjectType)piObjectType.list.fromName(lbObjectTypes.SelectedItem.ToString());
 			}
 		}
@@ -196,6 +198,7 @@ namespace alroVan
 			fgi.list.SelectedIndexChanged += new EventHandler(GetItem_SelectedIndexChanged);
 
 			fgi.ShowDialog();
+			fgi.Dispose();
 		}
 
 		/// <summary>
@@ -237,6 +240,7 @@ namespace alroVan
 				cfrm.caption = "Remove selected item?";
 				cfrm.setButtons(frmConfirm.BUTTONS.YES_NO);
 				DialogResult dr = cfrm.ShowDialog();
+				cfrm.Dispose();
 
 				if (dr == DialogResult.Yes)
 				{
@@ -312,8 +316,8 @@ namespace alroVan
 			{
 				int ix = lbItems.SelectedIndex;
 
-				// The last item cannot move down.
-				if (ix < (lbItems.Items.Count - 1))
+				// The last item cannot move down, and no selection (-1) is ignored.
+				if (ix >= 0 && ix < (lbItems.Items.Count - 1))
 				{
 					string itemname = lbItems.SelectedItem.ToString();
 

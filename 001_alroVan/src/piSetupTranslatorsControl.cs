@@ -129,8 +129,9 @@ namespace alroVan
                             {
                                 piItem defaultItem = (piItem)piItem.list.fromID(itm);
 
-                                if (defaultItem != null)
-                                    lbAssignments.Items.Add(defaultItem.name);
+                                // One row per entry, so row n stays assignment order entry n; an
+                                // id with no item gives a blank row.
+                                lbAssignments.Items.Add(defaultItem != null ? defaultItem.name : "");
                             }
 
                             currentDisplayMode = piSetupTranslatorsControl.DISPLAY_MODE.ALL;
@@ -331,11 +332,11 @@ namespace alroVan
             {
                 List<string> list = current.parse();
 
-                for (int c = 0; c < list.Count; c++)
+                for (int c = 0; c < list.Count && c < piTranslatorCollection.assignmentOrders.Count; c++)
                 {
                     string value = list[c];
-                    // Barcode field c maps to the c-th entry of the shared assignment order, so a
-                    // barcode with more fields than assignmentOrders has entries throws here.
+                    // Barcode field c maps to the c-th entry of the shared assignment order; fields
+                    // past its end get no item.
                     int itemID = piTranslatorCollection.assignmentOrders[c];
                     piItem item = piItem.list.fromID(itemID) as piItem;
 
@@ -1026,7 +1027,9 @@ namespace alroVan
                 // unticked one removed; CheckOnClick makes the click toggle the tick first.
                 if (lbDelimiters.CheckedItems.Contains(lbDelimiters.SelectedItem))
                 {
-                    translator.delimiters.Add(new delimiter (delim));
+                    // Moving the selection onto a ticked delimiter adds nothing new.
+                    if (!delimiter.contains(translator.delimiters, delim))
+                        translator.delimiters.Add(new delimiter (delim));
                 }
                 else
                 {

@@ -76,8 +76,10 @@ namespace piWriter.Tests
                 TextBox defaultText = TestEnv.field<TextBox>(items, "tbDefaultText");
 
                 lbItems.SelectedItem = "Generic15";
+                TestEnv.field<TextBox>(items, "tbName").Text = "CaseNo";
                 TestEnv.field<TextBox>(items, "tbName").Text = "Block";
                 Assert.NotNull(itemNode(env, "Block"));
+                Assert.NotNull(itemNode(env, "CaseNo"));
                 Assert.Contains("<ID>85</ID><Width>100</Width><Show>False</Show><Name>Block</Name>", System.IO.File.ReadAllText(env.config("columns.xml")));
 
                 lbItems.SelectedItem = "Generic14";
@@ -105,14 +107,32 @@ namespace piWriter.Tests
                 XmlNode stain = itemNode(env, "Stain");
                 Assert.Equal(new[] { "IHC", "PAS" }, stain.SelectNodes("listItem").Cast<XmlNode>().Select(n => n.InnerText));
                 Assert.Equal("PAS", stain["defaultText"].InnerText);
+                lbItems.SelectedItem = "Prefix";
+                lbItems.SelectedItem = "Stain";
+                lbItems.SelectedItem = "Suffix2";
+                Assert.True(defaultText.Visible);
 
                 lbItems.SelectedItem = "Generic13";
                 CheckBox special = TestEnv.field<CheckBox>(items, "cbSpecialItem");
                 raise(special, "OnClick");
                 Assert.Equal("1", itemNode(env, "Slides")["specialItem"].InnerText);
+                lbItems.SelectedItem = "Generic12";
+                TestEnv.answer<frmWarning>(d => d.Close());
+                raise(special, "OnClick");
+                Assert.False(special.Checked);
+                lbItems.SelectedItem = "Slides";
                 raise(special, "OnClick");
                 Assert.Null(itemNode(env, "Slides"));
                 Assert.Equal("0", itemNode(env, "Generic1")["specialItem"].InnerText);
+                Assert.Equal("0", itemNode(env, "Generic12")["specialItem"].InnerText);
+
+                // no special name offered
+                piSetupItemsControl.specialItemNames.Clear();
+                GroupBox name = TestEnv.field<GroupBox>(items, "gbItemName");
+                name.Visible = false;
+                name.Visible = true;
+                raise(special, "OnClick");
+                Assert.False(((piItem)piItem.list.fromName("Generic1")).specialItem);
             }
         }
 
@@ -122,6 +142,7 @@ namespace piWriter.Tests
             using (TestEnv env = new TestEnv())
             {
                 frmMain f = env.startMain();
+                piTranslatorCollection.assignmentOrders.Add(999);
                 TestEnv.field<TabControl>(f, "tabEdit").SelectedIndex = 2;
                 piSetupTranslatorsControl editor = TestEnv.field<piSetupTranslatorsControl>(f, "ucTranslators");
 
@@ -161,6 +182,16 @@ namespace piWriter.Tests
                 TestEnv.click(editor, "tsbRemove");
                 Assert.Empty(piTranslator.list);
                 Assert.DoesNotContain("<name>cases</name>", env.xml("translator.xml"));
+
+                // more fields than the assignment order has entries, then a translator without delimiter
+                TestEnv.answer<frmGetString>(d => { d.Value = string.Join("-", Enumerable.Range(1, 30)); d.DialogResult = DialogResult.OK; });
+                TestEnv.answer<frmGetItem>(d => { d.list.SelectedItem = "-"; d.DialogResult = DialogResult.OK; });
+                TestEnv.click(editor, "tsbAdd");
+                Assert.Equal(piTranslatorCollection.assignmentOrders.Count - 1, ((piTranslator)piTranslator.list[0]).items.Count);
+                TestEnv.answer<frmGetString>(d => { d.Value = "C-9"; d.DialogResult = DialogResult.OK; });
+                TestEnv.answer<frmGetItem>(d => TestEnv.control<Button>(d, "btnNone").PerformClick());
+                TestEnv.click(editor, "tsbAdd");
+                Assert.Equal("translatorManual", ((piTranslator)piTranslator.list[1]).objectType);
             }
         }
     }
