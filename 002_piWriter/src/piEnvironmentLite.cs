@@ -147,7 +147,8 @@ namespace piWriter {
                 }
                 // A missing file is not an error: defaults stay and true is returned.
                 return true;
-            } catch {
+            } catch (Exception _e) {
+                MessageBox.Show(_e.Message);
             }
             return false;
         }

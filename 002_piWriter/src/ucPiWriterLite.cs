@@ -281,11 +281,15 @@ namespace piWriter
                                             string itemName = "pi108";
                                             int id = Convert.ToInt32(reader[itemName]);
                                             // A negative pi108 keeps the current template. Any
-                                            // other value picks the row's own template, which can
-                                            // be null if no template has that ID.
+                                            // other value picks the row's own template; a row with
+                                            // no such template stays in the session.
                                             if (id >= 0)
                                             {
                                                 current = (piTemplateBase) piTemplateBase.list.fromID(id);
+                                            }
+                                            if (current == null)
+                                            {
+                                                continue;
                                             }
                                             // pwItems.list is replaced for every row, so each
                                             // record is written with the field order of its own
@@ -323,10 +327,13 @@ namespace piWriter
                                             // rebuilds the same DateTime from them. A tick count
                                             // of zero would make saveToCache use the current time
                                             // instead.
-                                            this.saveToCache(s, str2, time.Ticks);
-                                            // The session row is deleted right after its cache
-                                            // file is written, so each record moves out of the
-                                            // database only once per print.
+                                            // The session row is deleted only once its cache file
+                                            // is written, so each record moves out of the database
+                                            // only once per print and none is lost.
+                                            if (!this.saveToCache(s, str2, time.Ticks))
+                                            {
+                                                continue;
+                                            }
                                             cmdText = "DELETE FROM piSession WHERE pi112=@transaction";
                                             using (SQLiteCommand command2 = new SQLiteCommand(cmdText, connection))
                                             {
@@ -385,7 +392,7 @@ namespace piWriter
             base.resetAutosPostInc();
             // When the template increments after printing, the record-count box is reset to 1 for
             // the next run.
-            if (piTemplateBase.current.autos.hasPostActionInc)
+            if (piTemplateBase.current != null && piTemplateBase.current.autos.hasPostActionInc)
             {
                 TextBox box = (TextBox) base.gbItems.Controls[$"tb{piEnvironmentLite.current.siRecordCount}"];
                 if (box != null)

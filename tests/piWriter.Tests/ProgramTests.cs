@@ -27,6 +27,10 @@ namespace piWriter.Tests
                 Assert.Equal("TransactionID", piItem.list.nameFromID(112));
                 Assert.True(File.Exists(pidbLite.filename.Replace('\\', '/')));
                 Assert.True(pidbLite.current.tableExists(pidbBase.TABLE_SESSION));
+
+                // Add with no template chosen
+                TestEnv.click(TestEnv.field<ucPiWriterLite>(f, "ucPiWriter"), "tsbAdd");
+                Assert.Single(pidbLite.current.getWIPDataTable("SELECT * FROM piSession").Rows);
             }
         }
     
