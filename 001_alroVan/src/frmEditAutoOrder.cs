@@ -59,12 +59,13 @@ namespace alroVan
             {
                 int i = lbAutos.SelectedIndex;
                 string s = lbAutos.SelectedItem.ToString();
+                piAuto a = piTemplateBase.current.autos[i];
                 // The list box and autos are changed in step so their indexes stay aligned.
-                lbAutos.Items.Remove(s);
+                lbAutos.Items.RemoveAt(i);
                 piTemplateBase.current.autos.RemoveAt(i);
                 i--;
                 lbAutos.Items.Insert(i, s);
-                piTemplateBase.current.autos.insert(i, s);
+                piTemplateBase.current.autos.Insert(i, a);
                 lbAutos.SelectedIndex = i;
                 // The whole template list is saved after every move.
                 piTemplateBase.list.save();
@@ -78,11 +79,12 @@ namespace alroVan
             if (i >= 0 && i < lbAutos.Items.Count - 1)
             {
                 string s = lbAutos.SelectedItem.ToString();
-                lbAutos.Items.Remove(s);
+                piAuto a = piTemplateBase.current.autos[i];
+                lbAutos.Items.RemoveAt(i);
                 piTemplateBase.current.autos.RemoveAt(i);
                 i++;
                 lbAutos.Items.Insert(i, s);
-                piTemplateBase.current.autos.insert(i, s);
+                piTemplateBase.current.autos.Insert(i, a);
                 lbAutos.SelectedIndex = i;
                 piTemplateBase.list.save();
             }

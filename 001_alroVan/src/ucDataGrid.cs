@@ -300,12 +300,12 @@ namespace alroVan
                                 // fill in the cell
                                 e.Graphics.FillRectangle(SystemBrushes.Control, rectFill);
 
-                                e.Graphics.DrawRectangle(new Pen(SystemBrushes.ControlDark), rectBorder);
-
-                                Font font = new Font("Segoe UI", 11, FontStyle.Bold);
+                                using (Pen pen = new Pen(SystemBrushes.ControlDark))
+                                    e.Graphics.DrawRectangle(pen, rectBorder);
 
                                 // paint the text in black.
-                                e.Graphics.DrawString(columnText, font,
+                                using (Font font = new Font("Segoe UI", 11, FontStyle.Bold))
+                                    e.Graphics.DrawString(columnText, font,
                                         Brushes.Black, rectFill.X + 5, rectFill.Y + 5);
                                 // paint the filter ideogram.
                                 e.Graphics.DrawImage(Resources.filter2_24x24, e.CellBounds.Location.X + e.CellBounds.Width - 24 - 3, 3);
@@ -546,11 +546,11 @@ namespace alroVan
                         }
                     }
 
+                    // filter by column filter and device.
+                    string filter = "";
                     if (piEnvironment.current != null)
                     {
                         // WIP table
-                        // filter by column filter and device.
-                        string filter = "";
                         // column filter
                         string cf = piEnvironment.current.columnFilter;
                         string df = piEnvironment.current.deviceFilter;
@@ -592,6 +592,10 @@ namespace alroVan
                                     {
                                         filter = cf + " AND " + uf;
                                     }
+                                    else
+                                    {
+                                        filter = cf;
+                                    }
                                 }
                                 else
                                 {
@@ -609,15 +613,15 @@ namespace alroVan
 
                         if (filter != "")
                         {
-                            filter = string.Format(" AND {0}", filter);
+                            filter = string.Format(" WHERE {0}", filter);
                         }
 
                     }
 
-                    // Produces "SELECT <columns> FROM <mainTable> <joins>". The join text follows
-                    // the table name directly.
-                    _WIP_SQL = string.Format("SELECT {0} FROM {3} {1}",
-                                columns, tables, 106, mainTable);
+                    // Produces "SELECT <columns> FROM <mainTable> <joins> WHERE <filter>". The join
+                    // text follows the table name directly; with no filter there is no WHERE.
+                    _WIP_SQL = string.Format("SELECT {0} FROM {3} {1}{4}",
+                                columns, tables, 106, mainTable, filter);
                 }
 
                 // The cached text is returned unchanged until rebuildSQL is set again.
@@ -731,8 +735,8 @@ namespace alroVan
                 // This resolves to "Transaction", the name the rename loop gives the column with
                 // id 112.
                 string columnName = "TransactionID".Replace("ID", "");
-                // Looks up the data table row by the grid row's index.
-                string s = dt.Rows[dgvr.Index][columnName].ToString();
+                // The grid row's own data row, which stays right after the grid is sorted.
+                string s = ((DataRowView)dgvr.DataBoundItem).Row[columnName].ToString();
                 rows.Add(s);
             }
 
@@ -769,7 +773,6 @@ namespace alroVan
                     cbColumn.Tag = ici;
                     string s_column = ici.columnName;
                     string s_cfg = ici.getSql(mainTable);
-                    ici.filter = false;
                     if (ici.filter == true)
                     {
                         string s_sql = string.Format("SELECT DISTINCT {0} FROM {1} {2}", s_column, mainTable, s_cfg);

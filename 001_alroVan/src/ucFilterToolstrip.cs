@@ -105,11 +105,13 @@ namespace alroVan
 
         private void TsncLastDays_TextChanged(object sender, EventArgs e)
         {
-            // int.Parse throws on empty or non-numeric text, so this handler relies on the number
-            // control only ever holding digits.
-            piEnvironment.current.lastDays = int.Parse( tsncLastDays.Text);
-            piEnvironment.current.Save();
-            tsbSearch.Enabled = true;
+            // Empty text, while a new number is typed, changes nothing until digits follow.
+            if (int.TryParse(tsncLastDays.Text, out int lastDays))
+            {
+                piEnvironment.current.lastDays = lastDays;
+                piEnvironment.current.Save();
+                tsbSearch.Enabled = true;
+            }
         }
 
         private void DtpToTime_ValueChanged(object sender, EventArgs e)
@@ -199,6 +201,7 @@ namespace alroVan
             frmColumnEdit.StartPosition = FormStartPosition.CenterParent;
             frmColumnEdit.FormClosed += FrmColumnEdit_FormClosed;
             frmColumnEdit.ShowDialog();
+            frmColumnEdit.Dispose();
         }
 
         private void FrmColumnEdit_FormClosed(object sender, FormClosedEventArgs e)

@@ -644,7 +644,10 @@ namespace alroVan
                 // from the saved file.
                 uca.fromValue = autoItem.defaultText;
                 uca.toValue = autoItem.defaultText;
+                // The same autos are laid out again on every rebuild, so each handler is attached once.
+                uca.OnFromChange -= Uca_OnFromChange;
                 uca.OnFromChange += Uca_OnFromChange;
+                uca.OnToChange -= Uca_OnToChange;
                 uca.OnToChange += Uca_OnToChange;
             }
             gbAutos.Controls.Add(pbAutos);
@@ -957,7 +960,8 @@ namespace alroVan
                     piDataBubbleItem pTmp = db.fromID(pw.itemID);
                     if (pTmp != null) // will skip scanner and count items
                     {
-                        if (pw.itemID == 108)
+                        // A hidden template id item was blanked and is written blank.
+                        if (pw.itemID == 108 && pTmp.value != "")
                         {
                             int templateID = Convert.ToInt32(pTmp.value);
                             string templateName = piTemplateBase.list.nameFromID(templateID);
@@ -1036,6 +1040,12 @@ namespace alroVan
                     }
                     else
                     {
+                        // A single auto at the end of its range is done at once.
+                        if (currentAutoPtr == 0)
+                        {
+                            autosDone = true;
+                        }
+
                         while ((currentAutoPtr) > 0)
                         {
                             currentAutoPtr--;
@@ -1506,7 +1516,8 @@ namespace alroVan
                         {
                             int id = uca.itemID;
                             string cVal = string.Format("from_id_{0}", id);
-                            XmlNode xnItem = xnAuto[cVal];
+                            // A file saved under a template without autos has no autoValues.
+                            XmlNode xnItem = xnAuto?[cVal];
                             if (xnItem != null)
                             {
                                 uca.fromValue = xnItem.InnerText;

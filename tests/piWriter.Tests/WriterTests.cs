@@ -188,6 +188,66 @@ namespace piWriter.Tests
                     System.DateTime time = System.DateTimeOffset.FromUnixTimeMilliseconds(System.Convert.ToInt64(row["pi106"])).LocalDateTime;
                     Assert.Equal(time, System.IO.File.GetLastWriteTime(file));
                 }
+
+                // the row selected in a grid sorted by Level, from 2 down
+                type("C-18", "5", "PAS", "1.2", "A.A");
+                TestEnv.click(writer, "tsbAdd");
+                DataGridView grid = TestEnv.field<DataGridView>(writer.sessionGrid, "dgvDataView");
+                grid.Sort(grid.Columns["Level"], System.ComponentModel.ListSortDirection.Descending);
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                TestEnv.click(writer, "tsbPrint");
+                Assert.Equal("1", (string)session().Single()["pi5"]);
+
+                // a cache file that cannot be written, and a row whose template is gone, stay queued
+                string blocked = System.IO.Path.Combine(cache, $"_{session().Single()["pi112"]}.txt");
+                System.IO.Directory.CreateDirectory(blocked);
+                TestEnv.answer<Form>(d => d.Close());
+                writer.sessionGrid.selectAll();
+                TestEnv.click(writer, "tsbPrint");
+                Assert.Single(session());
+                System.IO.Directory.Delete(blocked);
+                pidbLite.current.query("UPDATE piSession SET pi108 = 9");
+                writer.sessionGrid.selectAll();
+                TestEnv.click(writer, "tsbPrint");
+                Assert.Single(session());
+            }
+        }
+
+        [Fact]
+        public void ColumnFilterShowsOnlyTheRowsWithTheChosenValue()
+        {
+            using (env)
+            {
+                foreach (string caseNo in new[] { "C-17", "C-18" })
+                {
+                    type(caseNo, "5", "PAS", "1.1", "A.A");
+                    TestEnv.click(writer, "tsbAdd");
+                }
+                piColumnInfo.fromName("CaseNo").filter = true;
+                DataGridView grid = TestEnv.field<DataGridView>(writer.sessionGrid, "dgvDataView");
+                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(grid.Columns["CaseNo"].Index, -1, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)) });
+                ComboBox values = TestEnv.field<ComboBox>(writer.sessionGrid, "cbColumn");
+                Assert.Equal(new[] { "C-17", "C-18" }, values.Items.Cast<string>().OrderBy(v => v));
+                values.SelectedItem = "C-18";
+                Assert.Equal(new[] { "C-18" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["CaseNo"].Value));
+            }
+        }
+
+        [Fact]
+        public void AutoOrderMovesEachAutoWithItsPostAction()
+        {
+            using (env)
+            {
+                frmEditAutoOrder order = new frmEditAutoOrder();
+                order.Show();
+                TestEnv.field<ListBox>(order, "lbAutos").SelectedIndex = 1;
+                TestEnv.click(order, "tsbUp");
+                piTemplateBase.list.Clear();
+                piTemplateBase.list.loadXML();
+                Assert.Equal(new[] { "Suffix1 RESET", "Level INCREMENT" },
+                    ((piTemplateBase)piTemplateBase.list[0]).autos.Select(a => $"{piItem.list.nameFromID(a.itemID)} {a.postAction}"));
             }
         }
 
@@ -226,6 +286,12 @@ namespace piWriter.Tests
                 TestEnv.click(writer, "tsbAdd");
                 Assert.Single(session());
                 Assert.Equal(",C-17,5,PAS,2,A,slides,", System.IO.File.ReadAllText(System.IO.Directory.GetFiles(cache).Single()).TrimEnd());
+
+                // a hidden template id is sent blank
+                System.IO.File.Delete(System.IO.Directory.GetFiles(cache).Single());
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(TestEnv.control<CheckBox>(writer, "TemplateID"), new object[] { System.EventArgs.Empty });
+                TestEnv.click(writer, "tsbAdd");
+                Assert.Equal(",C-17,5,PAS,3,A,,", System.IO.File.ReadAllText(System.IO.Directory.GetFiles(cache).Single()).TrimEnd());
             }
         }
 
@@ -274,6 +340,16 @@ namespace piWriter.Tests
                 Assert.Equal("PAS", TestEnv.control<ComboBox>(next, "cbStain").SelectedItem);
                 Assert.Equal("2-3 B-C", $"{auto("Level").fromValue}-{auto("Level").toValue} {auto("Suffix1").fromValue}-{auto("Suffix1").toValue}");
                 Assert.True(TestEnv.field<ToolStripButton>(next, "tsbAutoPrint").Checked);
+
+                // settings saved under a template without autos
+                again.Dispose();
+                System.IO.File.WriteAllText(env.config("userSettings.xml"), "<Values><itemValues><id_2>C-19</id_2></itemValues><settings><autoPrint>False</autoPrint></settings></Values>");
+                next = TestEnv.field<ucPiWriterLite>(env.startMain(), "ucPiWriter");
+                until = System.DateTime.Now.AddSeconds(1.5);
+                while (System.DateTime.Now < until)
+                    Application.DoEvents();
+                Assert.Equal("C-19", TestEnv.control<TextBox>(next, "tbCaseNo").Text);
+                Assert.False(TestEnv.field<ToolStripButton>(next, "tsbAutoPrint").Checked);
             }
         }
     }
