@@ -105,11 +105,10 @@ namespace alroVan
 	{
 		public override Object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, Object value, Type destinationType)
 		{
-			// If value is not a List<string>, list is null and the string branch throws on the
-			// foreach.
+			// If value is not a List<string>, list is null and the base converter shows it.
 			List<string> list = value as List<string>;
 
-			if (destinationType == typeof(string))
+			if (destinationType == typeof(string) && list != null)
 			{
 				String result = "";
 				foreach (string p in list)

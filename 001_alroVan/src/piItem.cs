@@ -49,7 +49,7 @@ namespace alroVan
   public const string ITEM_STAIN_TYPE_NAME = "StainType";
   public const int ITEM_STAIN_TYPE_ID = 118;
 
-  public const string ITEM_TISSUE_TYPE_NAME = "Time";
+  public const string ITEM_TISSUE_TYPE_NAME = "TissueType";
   public const int ITEM_TISSUE_TYPE_ID = 117;
 
   public const string ITEM_DEVICE_NAME = "DeviceName";

@@ -65,8 +65,7 @@ namespace alroVan
   }
 
   /// <summary>
-  /// CUSTOM_TXT has no case here and maps to UNKNOWN, even though nameFromType turns CUSTOM into
-  /// CUSTOM_TXT, so that pair does not round-trip.
+  /// The reverse of nameFromType; an unknown name gives UNKNOWN.
   /// </summary>
   static public OBJECT typeFromName(string name)
   {
@@ -84,6 +83,9 @@ namespace alroVan
      break;
     case SLIDE_TXT:
      type = OBJECT.SLIDE;
+     break;
+    case CUSTOM_TXT:
+     type = OBJECT.CUSTOM;
      break;
    }
    return type;

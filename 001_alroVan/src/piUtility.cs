@@ -22,8 +22,8 @@ namespace alroVan
             for (int i = threadPool.Count - 1; i >= 0; i--)
             {
                 // Walks backwards so that RemoveAt does not shift entries not yet visited. A null
-                // passed in is dropped at once.
-                if(threadPool[i] == null)
+                // passed in is dropped at once, and a finished thread once it has stopped.
+                if(threadPool[i] == null || (threadPool[i].ThreadState & ThreadState.Stopped) != 0)
                 {
                     threadPool.RemoveAt(i);
                 }
