@@ -58,7 +58,15 @@ namespace piWriter.Tests
             TabControl tabs = TestEnv.field<TabControl>(main, "tabEdit");
             tabs.SelectedIndex = 3;
             tabs.SelectedIndex = 0;
-            Application.DoEvents();
+            settingsLoaded(writer);
+        }
+
+        // the saved user settings are loaded once, a second after the start
+        static void settingsLoaded(ucPiWriterLite writer)
+        {
+            Timer settings = TestEnv.field<Timer>(writer, "tmrLoadUserSettings");
+            while (settings.Enabled)
+                Application.DoEvents();
         }
 
         T box<T>(string name) where T : Control => TestEnv.control<T>(writer, name);
@@ -331,9 +339,7 @@ namespace piWriter.Tests
 
                 frmMain again = env.startMain();
                 ucPiWriterLite next = TestEnv.field<ucPiWriterLite>(again, "ucPiWriter");
-                System.DateTime until = System.DateTime.Now.AddSeconds(1.5);
-                while (System.DateTime.Now < until)
-                    Application.DoEvents();
+                settingsLoaded(next);
 
                 Assert.Equal("C-17", TestEnv.control<TextBox>(next, "tbCaseNo").Text);
                 Assert.Equal("5", TestEnv.control<TextBox>(next, "tbGeneric1").Text);
@@ -345,9 +351,7 @@ namespace piWriter.Tests
                 again.Dispose();
                 System.IO.File.WriteAllText(env.config("userSettings.xml"), "<Values><itemValues><id_2>C-19</id_2></itemValues><settings><autoPrint>False</autoPrint></settings></Values>");
                 next = TestEnv.field<ucPiWriterLite>(env.startMain(), "ucPiWriter");
-                until = System.DateTime.Now.AddSeconds(1.5);
-                while (System.DateTime.Now < until)
-                    Application.DoEvents();
+                settingsLoaded(next);
                 Assert.Equal("C-19", TestEnv.control<TextBox>(next, "tbCaseNo").Text);
                 Assert.False(TestEnv.field<ToolStripButton>(next, "tsbAutoPrint").Checked);
             }
