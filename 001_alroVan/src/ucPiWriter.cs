@@ -635,6 +635,9 @@ namespace alroVan
                 uca.itemName.Location = new Point(55, y - 6);
                 uca.itemName.Size = new Size(LABEL_WIDTH, uca.itemName.Size.Height);
 
+                // The show box and properties button of the last layout are dropped before new ones are added.
+                uca.Controls[pwi.name]?.Dispose();
+                uca.Controls["btn" + pwi.name]?.Dispose();
                 Button b = new Button();
                 uca.Controls.Add(b);
                 showPropertiesArea(pwi, b, y, false);
