@@ -126,7 +126,7 @@ namespace alroVan {
             get { return "correctiveAction"; }
         }
         public override piBaseXML createObject() {
-            return new piCorrectiveAction(); ;
+            return new piCorrectiveAction();
         }
         /// <summary>
         /// Writes the current time into the version element under xmlInfo, so every save produces a
@@ -303,14 +303,14 @@ namespace alroVan {
             return 0;
         }
         public piDataBubbleItem fromID(int itemID) {
-            piDataBubbleItem k = null;
-            foreach (piDataBubbleItem l in items) {
-                if (l.id == itemID) {
-                    k = l;
+            piDataBubbleItem found = null;
+            foreach (piDataBubbleItem bii in items) {
+                if (bii.id == itemID) {
+                    found = bii;
                     break;
                 }
             }
-            return k;
+            return found;
         }
     }
 

@@ -97,8 +97,7 @@ namespace alroVan {
         /// back with the same converter.
         /// </summary>
         public static XmlNode addItem(ref XmlDocument xd, ref XmlNode xnMain, string item, Font value) {
-            TypeConverter tc;
-            tc = TypeDescriptor.GetConverter(typeof(Font));
+            TypeConverter tc = TypeDescriptor.GetConverter(typeof(Font));
             return addItem(ref xd, ref xnMain, item, tc.ConvertToString(value));
         }
         public virtual void toXML(ref XmlDocument xd, ref XmlNode xnMain) {
@@ -270,9 +269,9 @@ namespace alroVan {
                     foreach (XmlElement xn in xnl) {
                         // The object is added before fromXML runs, so if fromXML throws, the list
                         // keeps a half-filled entry.
-                        piBaseXML ils = createObject();
-                        Add(ils);
-                        ils.fromXML(xn);
+                        piBaseXML pi = createObject();
+                        Add(pi);
+                        pi.fromXML(xn);
                     }
                     /* check for object wide data */
                     xnl = xd.GetElementsByTagName(objectType + "s");
@@ -402,8 +401,8 @@ namespace alroVan {
         /// </summary>
         public virtual void refillTable() {
             if (pidbLite.current != null) {
-                foreach (var conSta in this) {
-                    string sql = conSta.getInsertSQL();
+                foreach (piBaseXML pi in this) {
+                    string sql = pi.getInsertSQL();
                     pidbLite.current.query(sql);
                 }
             }

@@ -30,7 +30,7 @@ namespace alroVan
 
             // Selects item 119 from WIP rows where item 111 equals 2. Each match adds one entry,
             // so a user appears once per matching row, not once overall.
-            string SQL = string.Format("SELECT pi{0},pi{1} FROM piWip WHERE pi{0}={2}", 111, 119, 2);
+            string SQL = string.Format("SELECT pi{0},pi{1} FROM piWip WHERE pi{0}={2}", piItem.ITEM_STATUS_ID_ID, piItem.ITEM_USER_ID_ID, 2);
 
             using (SQLiteConnection connection = new SQLiteConnection(connectString))
             {
@@ -264,7 +264,7 @@ namespace alroVan
                         connection.Open();
                         using (SQLiteCommand command = new SQLiteCommand(sql, connection))
                         {
-                            command.Parameters.Add(new SQLiteParameter("@name", (object)table));
+                            command.Parameters.Add(new SQLiteParameter("@name", table));
                             using (SQLiteDataReader reader = command.ExecuteReader())
                             {
                                 // Only a count of exactly 1 counts as existing. A lookup error is
@@ -378,15 +378,15 @@ namespace alroVan
                                             // bound type must match what the record's getter
                                             // returns for that item.
                                             int valueNumeric = db.getItemValInt32(item.id);
-                                            command.Parameters.Add(new SQLiteParameter(parameterName, (object)valueNumeric));
+                                            command.Parameters.Add(new SQLiteParameter(parameterName, valueNumeric));
                                             break;
                                         case piDatatype.DATA_TYPE.DATETIME:
                                             ulong valueDateTime = db.getItemValUInt64(item.id);
-                                            command.Parameters.Add(new SQLiteParameter(parameterName, (object)valueDateTime));
+                                            command.Parameters.Add(new SQLiteParameter(parameterName, valueDateTime));
                                             break;
                                         default:
                                             string valueString = db.getItemValString(item.id);
-                                            command.Parameters.Add(new SQLiteParameter(parameterName, (object)valueString));
+                                            command.Parameters.Add(new SQLiteParameter(parameterName, valueString));
                                             break;
                                     }
                                 }

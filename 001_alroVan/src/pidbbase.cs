@@ -106,7 +106,7 @@ namespace alroVan
                     // Item 112 is the primary key. If piItem.list has no item 112, the table has
                     // no key and duplicate rows are accepted. If two items had id 112, the CREATE
                     // would fail.
-                    if (item.id == 112)
+                    if (item.id == piItem.ITEM_TRANSACTION_ID_ID)
                         sql += string.Format("pi{0} {1} PRIMARY KEY ", item.id, dType);
                     else        
                         sql += string.Format("pi{0} {1}", item.id, dType);
@@ -144,7 +144,7 @@ namespace alroVan
                         sql += ",";
                     firstDone = true;
 
-                    if (item.id == 112)
+                    if (item.id == piItem.ITEM_TRANSACTION_ID_ID)
                         sql += string.Format("pi{0} {1} PRIMARY KEY ", item.id, dType);
                     else
                         sql += string.Format("pi{0} {1}", item.id, dType);
@@ -182,7 +182,7 @@ namespace alroVan
                         sql += ",";
                     firstDone = true;
 
-                    if (item.id == 112)
+                    if (item.id == piItem.ITEM_TRANSACTION_ID_ID)
                         sql += string.Format("pi{0} {1} PRIMARY KEY ", item.id, dType);
                     else
                         sql += string.Format("pi{0} {1}", item.id, dType);
@@ -213,7 +213,7 @@ namespace alroVan
                 bool firstDone = false;
 
                 List<string> itemNames = new List<string>();
-                string ItemName = piItem.list.nameFromID(107);
+                string ItemName = piItem.list.nameFromID(piItem.ITEM_OBJECT_ID_ID);
                 itemNames.Add(ItemName);
                 // If the name contains no "ID", both columns get the same name and the CREATE
                 // fails on a duplicate column. The failure is only logged by query().
@@ -260,7 +260,7 @@ namespace alroVan
                 bool firstDone = false;
 
                 List<string> itemNames = new List<string>();
-                string ItemName = piItem.list.nameFromID(119);
+                string ItemName = piItem.list.nameFromID(piItem.ITEM_USER_ID_ID);
                 itemNames.Add(ItemName);
                 itemNames.Add(ItemName.Replace("ID", ""));
 
@@ -304,7 +304,7 @@ namespace alroVan
                 bool firstDone = false;
 
                 List<string> itemNames = new List<string>();
-                string ItemName = piItem.list.nameFromID(114);
+                string ItemName = piItem.list.nameFromID(piItem.ITEM_PROCESS_ID_ID);
                 itemNames.Add(ItemName);
                 itemNames.Add(ItemName.Replace("ID", ""));
 
@@ -343,7 +343,7 @@ namespace alroVan
             bool firstDone = false;
 
             List<string> itemNames = new List<string>();
-            string ItemName = piItem.list.nameFromID(111);
+            string ItemName = piItem.list.nameFromID(piItem.ITEM_STATUS_ID_ID);
             itemNames.Add(ItemName);
             itemNames.Add(ItemName.Replace("ID", ""));
 
@@ -390,7 +390,7 @@ namespace alroVan
                 bool firstDone = false;
 
                 List<string> itemNames = new List<string>();
-                string ItemName = piItem.list.nameFromID(110);
+                string ItemName = piItem.list.nameFromID(piItem.ITEM_ORIGIN_ID_ID);
                 itemNames.Add(ItemName);
                 itemNames.Add(ItemName.Replace("ID", ""));
 
@@ -435,7 +435,7 @@ namespace alroVan
                 bool firstDone = false;
 
                 List<string> itemNames = new List<string>();
-                string ItemName = piItem.list.nameFromID(108);
+                string ItemName = piItem.list.nameFromID(piItem.ITEM_TEMPLATE_ID_ID);
                 itemNames.Add(ItemName);
                 itemNames.Add(ItemName.Replace("ID", ""));
 

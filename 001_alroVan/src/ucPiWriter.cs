@@ -523,10 +523,10 @@ namespace alroVan
                             // Item 100 shows the current user's initials and item 108 shows the
                             // template id. These read-only boxes are disabled and ignore the
                             // stored value.
-                            if (item.id == 100)
+                            if (item.id == piItem.ITEM_USERINITIALS_ID)
                                 tb.Text = currentUserInitials();
 
-                            if (item.id == 108)
+                            if (item.id == piItem.ITEM_TEMPLATE_ID_ID)
                                 tb.Text = piTemplateBase.current.id.ToString();
 
                             y += ITEMS_YINDEX;
@@ -809,7 +809,7 @@ namespace alroVan
                 {
                     switch (item.id)
                     {
-                        case 101:
+                        case piItem.ITEM_TRANSLATOR_ID_ID:
                             {
                                 //translator id
                                 int translatorID = getTranslatorID();
@@ -817,7 +817,7 @@ namespace alroVan
                                 dbi = new piDataBubbleItem(item.id, s);
                                 break;
                             }
-                        case 108:
+                        case piItem.ITEM_TEMPLATE_ID_ID:
                             {
                                 //template id
                                 int templateID = getTemplateID();
@@ -834,13 +834,13 @@ namespace alroVan
                 {
                     switch (item.id)
                     {
-                        case 114:
+                        case piItem.ITEM_PROCESS_ID_ID:
                             {
                                 string s = "4";
                                 dbi = new piDataBubbleItem(item.id, s);
                             }
                             break;
-                        case 119:
+                        case piItem.ITEM_USER_ID_ID:
                             {
                                 string s = "0";
                                 if (piUser.current != null)
@@ -848,7 +848,7 @@ namespace alroVan
                                 dbi = new piDataBubbleItem(item.id, s);
                             }
                             break;
-                        case 108:
+                        case piItem.ITEM_TEMPLATE_ID_ID:
                             {
                                 //template id
                                 int templateID = getTemplateID();
@@ -856,7 +856,7 @@ namespace alroVan
                                 dbi = new piDataBubbleItem(item.id, s);
                                 break;
                             }
-                        case 101:
+                        case piItem.ITEM_TRANSLATOR_ID_ID:
                             {
                                 //translator id
                                 int translatorID = getTranslatorID();
@@ -864,25 +864,25 @@ namespace alroVan
                                 dbi = new piDataBubbleItem(item.id, s);
                                 break;
                             }
-                        case 111:
+                        case piItem.ITEM_STATUS_ID_ID:
                             {
                                 int prior = 3;
                                 dbi = new piDataBubbleItem(item.id, prior.ToString());
                                 break;
                             }
-                        case 110:
+                        case piItem.ITEM_ORIGIN_ID_ID:
                             {
                                 string s = "2";
                                 dbi = new piDataBubbleItem(item.id, s);
                                 break;
                             }
-                        case 112:
+                        case piItem.ITEM_TRANSACTION_ID_ID:
                             {
                                 string s = Guid.NewGuid().ToString();
                                 dbi = new piDataBubbleItem(item.id, s);
                                 break;
                             }
-                        case 116:
+                        case piItem.ITEM_DEVICE_NAME_ID:
                             {
                                 string s = currentDeviceName();
                                 dbi = new piDataBubbleItem(item.id, s);
@@ -898,7 +898,7 @@ namespace alroVan
 
             // Item 106 is always rewritten with the current Unix time in milliseconds. Any value
             // collected above is removed first, so the record holds only one 106 entry.
-            piDataBubbleItem dbi1 = db.getItem(106);
+            piDataBubbleItem dbi1 = db.getItem(piItem.ITEM_DATETIME_ID);
             if (dbi1 != null)
                 db.items.Remove(dbi1);
 
@@ -907,7 +907,7 @@ namespace alroVan
             Thread.Sleep(getFileGranulation());
             DateTimeOffset dto = new DateTimeOffset(DateTime.Now);
             string millis = dto.ToUnixTimeMilliseconds().ToString();
-            dbi1 = new piDataBubbleItem(106, millis);
+            dbi1 = new piDataBubbleItem(piItem.ITEM_DATETIME_ID, millis);
             db.items.Add(dbi1);
 
             // clear the values of all unchecked items
@@ -937,7 +937,7 @@ namespace alroVan
 
             foreach (string s in delenda)
             {
-                // verify if if it's a piItem or auto
+                // verify if it's a piItem or auto
                 piItem item_d = (piItem)piItem.list.fromName(s);
                 if (item_d != null)
                 {
@@ -964,7 +964,7 @@ namespace alroVan
                     if (pTmp != null) // will skip scanner and count items
                     {
                         // A hidden template id item was blanked and is written blank.
-                        if (pw.itemID == 108 && pTmp.value != "")
+                        if (pw.itemID == piItem.ITEM_TEMPLATE_ID_ID && pTmp.value != "")
                         {
                             int templateID = Convert.ToInt32(pTmp.value);
                             string templateName = piTemplateBase.list.nameFromID(templateID);
@@ -979,7 +979,7 @@ namespace alroVan
                 }
 
                 // try to send to cache first. if not insert into the local DB.
-                if (!saveToCache(objectString, db.getItemValString(112)))
+                if (!saveToCache(objectString, db.getItemValString(piItem.ITEM_TRANSACTION_ID_ID)))
                 {
                     pidbLite.current.addDB(db, "piSession");
                     sessionGrid.refresh();
@@ -1213,8 +1213,8 @@ namespace alroVan
             foreach (ucAuto uc in ucAuto.autoCtls)
             {
                 Console.WriteLine(comment);
-                Console.WriteLine(string.Format($"startValue from to "));
-                Console.WriteLine(string.Format($"{uc.startValue}  {uc.fromValue}  {uc.toValue}"));
+                Console.WriteLine("startValue from to ");
+                Console.WriteLine($"{uc.startValue}  {uc.fromValue}  {uc.toValue}");
                 Console.WriteLine("\n");
             }
 
@@ -1291,7 +1291,7 @@ namespace alroVan
                         foreach (string s in tlist)
                         {
                             query = string.Format("DELETE FROM {0} WHERE pi{1}=@transaction",
-                                "piSession", 112);
+                                "piSession", piItem.ITEM_TRANSACTION_ID_ID);
                             using (SQLiteCommand cmd = new SQLiteCommand(query, cn))
                             {
                                 cmd.Parameters.AddWithValue("@transaction", s);
