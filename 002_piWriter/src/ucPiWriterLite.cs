@@ -5,7 +5,6 @@ namespace piWriter
     using System.Collections.Generic;
     using System.Data.SQLite;
     using System.IO;
-    using System.Runtime.InteropServices;
     using System.Windows.Forms;
 
     internal class ucPiWriterLite : ucPiWriter
@@ -38,7 +37,7 @@ namespace piWriter
             {
                 // -1 means there is no range: there is no template, no record-count item, or its
                 // value is not an integer.
-                int num = -1;
+                int value = -1;
                 if (piTemplateBase.current != null)
                 {
                     piItem item = (piItem) piItem.list.fromName(piEnvironmentLite.current.siRecordCount);
@@ -46,15 +45,15 @@ namespace piWriter
                     {
                         try
                         {
-                            num = int.Parse(item.value);
+                            value = int.Parse(item.value);
                         }
                         catch
                         {
-                            num = -1;
+                            value = -1;
                         }
                     }
                 }
-                return num;
+                return value;
             }
         }
 
@@ -70,17 +69,15 @@ namespace piWriter
         }
 
         protected override bool templateContainsItem(int id) =>
-            ((piTemplateBase.current != null) && ((piTemplateBase.current != null) && piTemplateBase.current.containsItem(id)));
+            ((piTemplateBase.current != null) && piTemplateBase.current.containsItem(id));
 
         protected List<pwItems> loadItemsLite()
         {
-            piTemplateBase current = piTemplateBase.current;
-            return this.loadItemsLite(current);
+            return this.loadItemsLite(piTemplateBase.current);
         }
 
         protected List<pwItems> loadItemsLite(int templateID)
         {
-            new List<pwItems>();
             piTemplateBase ptb = (piTemplateBase) piTemplateBase.list.fromID(templateID);
             return this.loadItemsLite(ptb);
         }
@@ -90,11 +87,11 @@ namespace piWriter
             List<pwItems> list = new List<pwItems>();
             if (ptb != null)
             {
-                foreach (piTemplateItemBase current in ptb.items)
+                foreach (piTemplateItemBase pti in ptb.items)
                 {
                     // Items are copied in template order, which sets the column order used by
                     // print.
-                    list.Add(new pwItems(current.name, current.id, current.controlType, current.show, current.reset));
+                    list.Add(new pwItems(pti.name, pti.id, pti.controlType, pti.show, pti.reset));
                 }
             }
             return list;
@@ -162,7 +159,7 @@ namespace piWriter
                     item.value = val.ToString();
                     // The text box is found by the name "tb" plus the record-count item name. It
                     // is updated only if that control exists.
-                    TextBox box = (TextBox) base.gbItems.Controls[$"tb{piEnvironmentLite.current.siRecordCount}"];
+                    TextBox box = (TextBox) gbItems.Controls[$"tb{piEnvironmentLite.current.siRecordCount}"];
                     if (box != null)
                     {
                         box.Text = val.ToString();
@@ -175,23 +172,22 @@ namespace piWriter
         {
             if (piTemplateBase.current != null)
             {
-                piTemplateBase current = piTemplateBase.current;
                 piItem item = (piItem) piItem.list.fromID(itemID);
                 // Only items that belong to the current template and are shown get a value.
-                if ((current.items.fromID(itemID) is piTemplateItemBase itemBase) && itemBase.show)
+                if ((piTemplateBase.current.items.fromID(itemID) is piTemplateItemBase itemBase) && itemBase.show)
                 {
                     switch (itemBase.controlType)
                     {
                         case piTemplateItemBase.CONTROL_TYPE.AUTO:
-                            foreach (ucAuto current2 in ucAuto.autoCtls)
+                            foreach (ucAuto uca in ucAuto.autoCtls)
                             {
-                                if (current2.itemID == itemBase.id)
+                                if (uca.itemID == itemBase.id)
                                 {
                                     // An auto item sets both ends of its auto range to the same
                                     // value.
-                                    current2.fromValue = val;
-                                    current2.toValue = val;
-                                    current2.Refresh();
+                                    uca.fromValue = val;
+                                    uca.toValue = val;
+                                    uca.Refresh();
                                     return;
                                 }
                             }
@@ -204,7 +200,7 @@ namespace piWriter
                                 case piDatatype.DATA_TYPE.TEXT:
                                 case piDatatype.DATA_TYPE.NUMERIC:
                                 {
-                                    TextBox box = (TextBox) base.gbItems.Controls[$"tb{itemBase.name}"];
+                                    TextBox box = (TextBox) gbItems.Controls[$"tb{itemBase.name}"];
                                     if (box != null)
                                     {
                                         box.Text = val;
@@ -221,10 +217,10 @@ namespace piWriter
                             }
                             if (item.listItems.Contains(val))
                             {
-                                ComboBox box2 = (ComboBox) base.gbItems.Controls[$"cb{itemBase.name}"];
-                                if (box2 != null)
+                                ComboBox box = (ComboBox) gbItems.Controls[$"cb{itemBase.name}"];
+                                if (box != null)
                                 {
-                                    box2.Text = val;
+                                    box.Text = val;
                                 }
                             }
                             break;
@@ -238,7 +234,7 @@ namespace piWriter
 
         public override void print()
         {
-            List<string> allSelectedTransactions = base.sessionGrid.getAllSelectedTransactions();
+            List<string> allSelectedTransactions = sessionGrid.getAllSelectedTransactions();
             if (allSelectedTransactions.Count > 0)
             {
                 if (!Directory.Exists(piEnvironmentLite.current.cache))
@@ -267,61 +263,57 @@ namespace piWriter
                                     SQLiteDataReader reader = command.ExecuteReader();
                                     while (reader.Read())
                                     {
-                                        piTemplateBase current;
-                                        string str2 = Convert.ToString(reader[piWriterTransactionField]);
+                                        piTemplateBase pt;
+                                        string transaction = Convert.ToString(reader[piWriterTransactionField]);
                                         // Rows whose pi112 transaction is not selected in the grid
                                         // are skipped and left in the database.
-                                        if (!allSelectedTransactions.Contains(str2))
+                                        if (!allSelectedTransactions.Contains(transaction))
                                         {
                                             continue;
                                         }
                                         else
                                         {
-                                            current = piTemplateBase.current;
-                                            string itemName = "pi108";
-                                            int id = Convert.ToInt32(reader[itemName]);
+                                            pt = piTemplateBase.current;
+                                            int id = Convert.ToInt32(reader["pi108"]);
                                             // A negative pi108 keeps the current template. Any
                                             // other value picks the row's own template; a row with
                                             // no such template stays in the session.
                                             if (id >= 0)
                                             {
-                                                current = (piTemplateBase) piTemplateBase.list.fromID(id);
+                                                pt = (piTemplateBase) piTemplateBase.list.fromID(id);
                                             }
-                                            if (current == null)
+                                            if (pt == null)
                                             {
                                                 continue;
                                             }
                                             // pwItems.list is replaced for every row, so each
                                             // record is written with the field order of its own
                                             // template.
-                                            pwItems.list = this.loadItemsLite(current);
+                                            pwItems.list = this.loadItemsLite(pt);
                                             s = "";
-                                            foreach (pwItems current2 in pwItems.list)
+                                            foreach (pwItems pw in pwItems.list)
                                             {
                                                 // This one item holds a template ID, so its template
                                                 // name is written instead of the raw number.
-                                                if (current2.itemID == 0x6c)
+                                                if (pw.itemID == piItem.ITEM_TEMPLATE_ID_ID)
                                                 {
-                                                    string str4 = $"pi{current2.itemID}";
-                                                    int num2 = Convert.ToInt32(reader[str4]);
-                                                    s = s + piTemplateBase.list.nameFromID(num2);
+                                                    int templateID = Convert.ToInt32(reader[$"pi{pw.itemID}"]);
+                                                    s = s + piTemplateBase.list.nameFromID(templateID);
                                                 }
                                                 else
                                                 {
-                                                    string str5 = $"pi{current2.itemID}";
-                                                    s = s + Convert.ToString(reader[str5]);
+                                                    s = s + Convert.ToString(reader[$"pi{pw.itemID}"]);
                                                 }
                                                 // Every field, including the last one, is followed
                                                 // by a comma, so each line ends with a comma.
                                                 s = s + ",";
                                             }
-                                            itemName = "pi106";
                                             // The stored pi106 value is read as Unix milliseconds
                                             // in UTC and turned into local time, so the file times
                                             // match the local clock. For example, 0 becomes
                                             // midnight of 1 January 1970 UTC, shown in the local
                                             // time zone.
-                                            DateTime time = DateTimeOffset.FromUnixTimeMilliseconds(Convert.ToInt64(reader[itemName])).DateTime;
+                                            DateTime time = DateTimeOffset.FromUnixTimeMilliseconds(Convert.ToInt64(reader["pi106"])).DateTime;
                                             time = time.ToLocalTime();
                                             // The local time is passed as ticks, and saveToCache
                                             // rebuilds the same DateTime from them. A tick count
@@ -330,14 +322,14 @@ namespace piWriter
                                             // The session row is deleted only once its cache file
                                             // is written, so each record moves out of the database
                                             // only once per print and none is lost.
-                                            if (!this.saveToCache(s, str2, time.Ticks))
+                                            if (!this.saveToCache(s, transaction, time.Ticks))
                                             {
                                                 continue;
                                             }
                                             cmdText = "DELETE FROM piSession WHERE pi112=@transaction";
                                             using (SQLiteCommand command2 = new SQLiteCommand(cmdText, connection))
                                             {
-                                                command2.Parameters.AddWithValue("@transaction", str2);
+                                                command2.Parameters.AddWithValue("@transaction", transaction);
                                                 command2.ExecuteNonQuery();
                                             }
                                         }
@@ -353,7 +345,7 @@ namespace piWriter
                         piLog.add($"query: {exception.Message} [{cmdText}]");
                     }
                     // The grid is refreshed even after an error, so it shows which rows are left.
-                    base.sessionGrid.refresh();
+                    sessionGrid.refresh();
                 }
             }
         }
@@ -370,46 +362,46 @@ namespace piWriter
                 // count only after the first label.
                 if (rangeValue > -1)
                 {
-                    int num2 = 0;
+                    int count = 0;
                     do
                     {
-                        base.createLabel();
-                        num2++;
+                        createLabel();
+                        count++;
                         // Printing stops after rangeValue labels, or earlier once incAutos returns
                         // false.
-                        if (num2 >= rangeValue)
+                        if (count >= rangeValue)
                         {
                             break;
                         }
                     }
-                    while (base.incAutos());
+                    while (incAutos());
                 }
             }
             else
             {
                 base.sequence();
             }
-            base.resetAutosPostInc();
+            resetAutosPostInc();
             // When the template increments after printing, the record-count box is reset to 1 for
             // the next run.
             if (piTemplateBase.current != null && piTemplateBase.current.autos.hasPostActionInc)
             {
-                TextBox box = (TextBox) base.gbItems.Controls[$"tb{piEnvironmentLite.current.siRecordCount}"];
+                TextBox box = (TextBox) gbItems.Controls[$"tb{piEnvironmentLite.current.siRecordCount}"];
                 if (box != null)
                 {
                     box.Text = "1";
                 }
             }
-            base.updateQuantity();
+            updateQuantity();
         }
 
         private void InitializeComponent()
         {
-            base.SuspendLayout();
-            base.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            base.Name = "ucPiWriterLite";
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.SuspendLayout();
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.Name = "ucPiWriterLite";
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }
