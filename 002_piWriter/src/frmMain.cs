@@ -251,7 +251,7 @@ namespace piWriter
             return _retVal;
         }
 
-            public void switchEdit (DISPLAY_MODE dm)
+        public void switchEdit (DISPLAY_MODE dm)
         {
             // Stays UNKNOWN for an unmatched mode, which casts to index 5, past the five pages
             // added.
@@ -263,24 +263,24 @@ namespace piWriter
                 case DISPLAY_MODE.EDIT_ITEMS: tp = TP.ITEMS; break;
                 case DISPLAY_MODE.EDIT_TRANSLATORS: tp = TP.TRANSLATORS; break;
                 case DISPLAY_MODE.EDIT_TEMPLATES: tp = TP.TEMPLATES;
-                    if ( ((Control)ucTemplateItems).Visible)
+                    if ( ucTemplateItems.Visible)
                     {
-                        ((Control)ucTemplateItems).Hide();
+                        ucTemplateItems.Hide();
                     }
-                    if (((Control)ucTemplates).Visible == false)
+                    if (ucTemplates.Visible == false)
                     {
-                        ((Control)ucTemplates).Show();
+                        ucTemplates.Show();
                     }
                     break;
                 // Reuses the templates page and swaps which of the two docked controls is visible.
                 case DISPLAY_MODE.EDIT_TEMPLATE_ITEMS: tp = TP.TEMPLATES;
-                    if (((Control)ucTemplates).Visible)
+                    if (ucTemplates.Visible)
                     {
-                        ((Control)ucTemplates).Hide();
+                        ucTemplates.Hide();
                     }
-                    if (((Control)ucTemplateItems).Visible == false)
+                    if (ucTemplateItems.Visible == false)
                     {
-                        ((Control)ucTemplateItems).Show();
+                        ucTemplateItems.Show();
                     }
                     break;
                 case DISPLAY_MODE.EDIT_COLUMNS: tp = TP.COLUMNS; break;
@@ -325,11 +325,10 @@ namespace piWriter
                     collection.loadXML();
                     collection.updateDBTable();
 
-                    piBaseXMLCollection col = getCollection(collectionType);
                     {
                         // Only these tables are cleared and rebuilt from memory on every start;
                         // others, such as items, keep existing rows.
-                        switch (col.tableName)
+                        switch (collection.tableName)
                         {
                             case "piStatus":
                             case "piObject":
@@ -339,9 +338,9 @@ namespace piWriter
                             case "piTranslator":
                             case "piProcess":
                             case "piCorrectiveAction":
-                                string sql = string.Format("DELETE FROM {0}", col.tableName);
+                                string sql = string.Format("DELETE FROM {0}", collection.tableName);
                                 pidbLite.current.query(sql);
-                                col.refillTable();
+                                collection.refillTable();
                                 break;
                         }
                     }
@@ -360,7 +359,6 @@ namespace piWriter
         {
             frmSetup fm = new frmSetup(lv);
             fm.ShowDialog();
-            return;
         }
 
         private void TabEdit_Selecting(object sender, TabControlCancelEventArgs e)
@@ -386,9 +384,8 @@ namespace piWriter
 
         private void TabEdit_Selected(object sender, TabControlEventArgs e)
         {
-            // Index 1 is TP.ITEMS; the special item names list is rebuilt each time that tab is
-            // selected.
-            if (tabEdit.SelectedIndex == 1)
+            // The special item names list is rebuilt each time the Edit Items tab is selected.
+            if (tabEdit.SelectedIndex == (int)TP.ITEMS)
             {
                 piSetupItemsControl.specialItemNames.Clear();
                 piSetupItemsControl.specialItemNames.Add(piEnvironmentLite.current.siRecordCount);

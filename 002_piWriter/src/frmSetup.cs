@@ -58,22 +58,21 @@ namespace piWriter
                     piEnvironmentLite.current.siRecordCount = value;
                     piEnvironmentLite.current.Save();
                     break;
-                case "granulation":
-                    int num = 0;
+                case piEnvironmentLite.GRANULATION:
+                    int granulation = 0;
                     // Text that is not an integer is ignored and nothing is saved.
-                    if (int.TryParse(value, out num))
+                    if (int.TryParse(value, out granulation))
                     {
-                        piEnvironmentLite.current.fileGranulationMS = num;
+                        piEnvironmentLite.current.fileGranulationMS = granulation;
                         piEnvironmentLite.current.Save();
                     }
                     break;
-                case "Send scan data to screen items only":
-                    bool flag = false;
-                    if (bool.TryParse(value, out flag))
+                case piEnvironmentLite.SCAN_SCREEN_ONLY_NAME:
+                    bool scanToScreen = false;
+                    if (bool.TryParse(value, out scanToScreen))
                     {
-                        piEnvironmentLite.current.scanDataToScreenItemsOnly = flag;
+                        piEnvironmentLite.current.scanDataToScreenItemsOnly = scanToScreen;
                         piEnvironmentLite.current.Save();
-                        break;
                     }
                     break;
             }
