@@ -20,7 +20,7 @@ namespace piWriter.Tests
 
         public TestEnv()
         {
-            string defaults = Path.Combine(repoRoot(), "002_piWriter", "default_xmls");
+            string defaults = Path.Combine(repoRoot(), "piWriter", "default_xmls");
             string system = Path.Combine(root, "system");
             Directory.CreateDirectory(Path.Combine(system, "default_xmls"));
             foreach (string f in Directory.GetFiles(defaults))
@@ -54,7 +54,7 @@ namespace piWriter.Tests
         static string repoRoot()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "002_piWriter")))
+            while (!Directory.Exists(Path.Combine(dir, "piWriter")))
                 dir = Path.GetDirectoryName(dir);
             return dir;
         }
