@@ -35,8 +35,8 @@ namespace alroVan
         /// These statics are computed once, when the class is first used with the APPLICATION_NAME
         /// value of that moment. A later change to APPLICATION_NAME does not move them.
         /// </summary>
-        public static string PATH_SYSTEM = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\BraviNix\\"+ APPLICATION_NAME + "\\";
-        public static string PATH_DATA = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\BraviNix\\" + APPLICATION_NAME + "\\";
+        public static string PATH_SYSTEM = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\" + COMPANY_NAME + "\\" + APPLICATION_NAME + "\\";
+        public static string PATH_DATA = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\" + COMPANY_NAME + "\\" + APPLICATION_NAME + "\\";
         /// <summary>
         /// PATH_CONFIG and PATH_DEVICES have no trailing separator, so the helpers below add "\\"
         /// themselves.
@@ -177,7 +177,7 @@ namespace alroVan
                 MessageBox.Show(e.Message, "ERROR Cannot create directories", MessageBoxButtons.OK);
             }
 
-            // Copy files that doesn't exit from default_xmls directory
+            // Copy files that don't exist from the default_xmls directory
             String srcDir = pathSystem();
             srcDir += "default_xmls";
 

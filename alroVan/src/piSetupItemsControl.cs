@@ -233,9 +233,9 @@ namespace alroVan
                     gbDataType.Height = 341;
 
                     lbList.Items.Clear();
-                    foreach (string item2 in item.listItems)
+                    foreach (string listItem in item.listItems)
                     {
-                        lbList.Items.Add(item2);
+                        lbList.Items.Add(listItem);
                     }
 
                     if (lbList.SelectedIndex < 0 && lbList.Items.Count > 0)

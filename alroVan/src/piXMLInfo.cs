@@ -168,7 +168,7 @@ namespace alroVan
 
         public bool update(piXMLInfo xmli)
         {
-            bool f = false;
+            bool found = false;
             // Find name
             lock (lockInfos)
             {
@@ -179,12 +179,12 @@ namespace alroVan
                     if (info.FileName == xmli.FileName)
                     {
                         info.version = xmli.version;
-                        f = true;
+                        found = true;
                         break;
                     }
                 }
             }
-            return f;
+            return found;
         }
 
         public int count

@@ -115,7 +115,6 @@ namespace alroVan
         {
             InitializeComponent();
             auto = pa;
-            this.itemID = itemID;
             lblName.ForeColor = System.Drawing.SystemColors.ControlText;
             lblName.Text = this.RuleName;
             // The show checkbox is never displayed by this control.
@@ -216,7 +215,7 @@ namespace alroVan
                         piItem item = (piItem)piItem.list.fromID(itemID);
                         if (item != null)
                         {
-                            tbFrom.Text = ((piItem)item).defaultText;
+                            tbFrom.Text = item.defaultText;
                             tbTo.Text = tbFrom.Text;
                         }
                         break;
