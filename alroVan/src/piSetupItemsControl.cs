@@ -92,7 +92,7 @@ namespace alroVan
                                 // "007" becomes "7" and " 12" becomes "12". Text that is not a
                                 // whole number, or is outside the int range, stores an empty
                                 // default.
-                                item.defaultText = int.Parse(tbDefaultText.Text).ToString();
+                                item.defaultText = result.ToString();
                             }
                             else
                             {

@@ -45,7 +45,7 @@ namespace alroVan
                 // "piWIP" by default.
                 if (_grid == GRID_TYPE.QUE_SESSION)
                 {
-                    mainTable = "piSession";
+                    mainTable = pidbBase.TABLE_SESSION;
                 }
             }
         }
@@ -416,71 +416,71 @@ namespace alroVan
                     piColumnInfo.list.Clear();
                     if (!piColumnInfo.load())
                     {
-                        piColumnInfo.list.Add(new piColumnInfo("Prefix",1));
-                        piColumnInfo.list.Add(new piColumnInfo("CaseNo", 2));
-                        piColumnInfo.list.Add(new piColumnInfo("Suffix1", 3));
-                        piColumnInfo.list.Add(new piColumnInfo("Suffix2", 4));
-                        piColumnInfo.list.Add(new piColumnInfo("Level", 5));
-                        piColumnInfo.list.Add(new piColumnInfo("Barcode", 6));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic15", 85));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic14", 86));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic13", 87));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic12", 88));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic11", 89));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic10", 90));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic9", 91));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic8", 92));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic7", 93));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic6", 94));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic5", 95));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic4", 96));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic3", 97));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic2", 98));
-                        piColumnInfo.list.Add(new piColumnInfo("Generic1", 99));
-                        piColumnInfo.list.Add(new piColumnInfo("Transaction", 112));
-                        piColumnInfo.list.Add(new piColumnInfo("Data", 109));
-                        piColumnInfo.list.Add(new piColumnInfo("DeviceName", 116));
+                        piColumnInfo.list.Add(new piColumnInfo("Prefix", piItem.ITEM_PREFIX_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("CaseNo", piItem.ITEM_CASENO_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Suffix1", piItem.ITEM_SUFFIX1_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Suffix2", piItem.ITEM_SUFFIX2_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Level", piItem.ITEM_LEVEL_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Barcode", piItem.ITEM_BARCODE_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic15", piConstants.ITEM_GENERIC_15_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic14", piConstants.ITEM_GENERIC_14_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic13", piConstants.ITEM_GENERIC_13_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic12", piConstants.ITEM_GENERIC_12_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic11", piConstants.ITEM_GENERIC_11_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic10", piConstants.ITEM_GENERIC_10_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic9", piConstants.ITEM_GENERIC_9_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic8", piConstants.ITEM_GENERIC_8_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic7", piConstants.ITEM_GENERIC_7_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic6", piConstants.ITEM_GENERIC_6_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic5", piConstants.ITEM_GENERIC_5_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic4", piConstants.ITEM_GENERIC_4_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic3", piConstants.ITEM_GENERIC_3_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic2", piConstants.ITEM_GENERIC_2_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Generic1", piConstants.ITEM_GENERIC_1_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Transaction", piItem.ITEM_TRANSACTION_ID_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("Data", piItem.ITEM_DATA_ID));
+                        piColumnInfo.list.Add(new piColumnInfo("DeviceName", piItem.ITEM_DEVICE_NAME_ID));
                         // Optional lookup columns are only added by default when their lookup list
                         // has entries.
                         if (piTranslator.list.Count > 0)
                         {
-                            piColumnInfo.list.Add(new piColumnInfo("Translator", 101));
+                            piColumnInfo.list.Add(new piColumnInfo("Translator", piItem.ITEM_TRANSLATOR_ID_ID));
 
                         }
                         // With the base value of -1 no Template column is added; a derived grid
                         // must return more than 0.
                         if (getTemplateCount() > 0)
                         {
-                            piColumnInfo.list.Add(new piColumnInfo("Template", 108));
+                            piColumnInfo.list.Add(new piColumnInfo("Template", piItem.ITEM_TEMPLATE_ID_ID));
                         }
                         if (piCorrectiveAction.list.Count > 0)
                         {
-                            piColumnInfo.list.Add(new piColumnInfo("CorrectiveAction", 103));
+                            piColumnInfo.list.Add(new piColumnInfo("CorrectiveAction", piItem.ITEM_CORRECTIVE_ACTION_ID_ID));
                         }
                         if (piNote.list.Count > 0)
                         {
-                            piColumnInfo.list.Add(new piColumnInfo("Note", 102));
+                            piColumnInfo.list.Add(new piColumnInfo("Note", piItem.ITEM_NOTE_ID_ID));
                         }
                         if (piObjectType.list.Count > 0)
                         {
-                            piColumnInfo.list.Add(new piColumnInfo("Object", 107));
+                            piColumnInfo.list.Add(new piColumnInfo("Object", piItem.ITEM_OBJECT_ID_ID));
                         }
                         if (piUser.list.Count > 0)
                         {
-                            piColumnInfo.list.Add(new piColumnInfo("User", 119));
+                            piColumnInfo.list.Add(new piColumnInfo("User", piItem.ITEM_USER_ID_ID));
 
                         }
                         if (piOrigin.list.Count > 0)
                         {
-                            piColumnInfo.list.Add(new piColumnInfo("Origin", 110));
+                            piColumnInfo.list.Add(new piColumnInfo("Origin", piItem.ITEM_ORIGIN_ID_ID));
                         }
                         if (piStatus.list.Count > 0)
                         {
-                            piColumnInfo.list.Add(new piColumnInfo("Status", 111));
+                            piColumnInfo.list.Add(new piColumnInfo("Status", piItem.ITEM_STATUS_ID_ID));
                         }
                         if (piProcess.list.Count > 0)
                         {
-                            piColumnInfo.list.Add(new piColumnInfo("Process", 114));
+                            piColumnInfo.list.Add(new piColumnInfo("Process", piItem.ITEM_PROCESS_ID_ID));
                         }
 
 
@@ -498,7 +498,7 @@ namespace alroVan
                         // The Transaction column (id 112) must be in the list, because selected
                         // transactions are read from it. If it is missing it is appended at the
                         // end and the list is saved.
-                        if (ici.id == 112)
+                        if (ici.id == piItem.ITEM_TRANSACTION_ID_ID)
                         {
                             transactionPresent = true;
                             break;
@@ -506,7 +506,7 @@ namespace alroVan
                     }
                     if (transactionPresent == false)
                     {
-                        piColumnInfo.list.Add(new piColumnInfo("Transaction", 112));
+                        piColumnInfo.list.Add(new piColumnInfo("Transaction", piItem.ITEM_TRANSACTION_ID_ID));
                         piColumnInfo.save();
                     }
 
@@ -514,9 +514,11 @@ namespace alroVan
                     foreach (piColumnInfo ici in piColumnInfo.list)
                     {
                         // skip tables with no entries.
-                        if (ici.id == 101 || ici.id == 102 || ici.id == 103 ||
-                            ici.id == 107 || ici.id == 108 || ici.id == 110 ||
-                            ici.id == 111 || ici.id == 114 || ici.id == 119)
+                        if (ici.id == piItem.ITEM_TRANSLATOR_ID_ID || ici.id == piItem.ITEM_NOTE_ID_ID ||
+                            ici.id == piItem.ITEM_CORRECTIVE_ACTION_ID_ID || ici.id == piItem.ITEM_OBJECT_ID_ID ||
+                            ici.id == piItem.ITEM_TEMPLATE_ID_ID || ici.id == piItem.ITEM_ORIGIN_ID_ID ||
+                            ici.id == piItem.ITEM_STATUS_ID_ID || ici.id == piItem.ITEM_PROCESS_ID_ID ||
+                            ici.id == piItem.ITEM_USER_ID_ID)
                         {
                             if (columns != "")
                                 columns += "," ;
@@ -531,7 +533,7 @@ namespace alroVan
                                 columns += ",";
 
                             // DateTime.
-                            if (ici.id == 106)
+                            if (ici.id == piItem.ITEM_DATETIME_ID)
                             {
                                 string dt = piUtility.dateTimeFormat();
                                 // The stored value is in milliseconds, so it is divided by 1000
@@ -716,7 +718,7 @@ namespace alroVan
         }
 
         // main table.
-        private string mainTable = "piWIP";
+        private string mainTable = pidbBase.TABLE_WIP;
 
         // cached SQL text.
         private string _WIP_SQL = "";
@@ -732,11 +734,9 @@ namespace alroVan
             // get all rows selected.
             foreach (DataGridViewRow dgvr in dgvDataView.SelectedRows)
             {
-                // This resolves to "Transaction", the name the rename loop gives the column with
-                // id 112.
-                string columnName = "TransactionID".Replace("ID", "");
-                // The grid row's own data row, which stays right after the grid is sorted.
-                string s = ((DataRowView)dgvr.DataBoundItem).Row[columnName].ToString();
+                // "Transaction" is the name the rename loop gives the transaction id column. The
+                // grid row's own data row stays right after the grid is sorted.
+                string s = ((DataRowView)dgvr.DataBoundItem).Row[piItem.ITEM_TRANSACTION_NAME].ToString();
                 rows.Add(s);
             }
 
@@ -841,7 +841,7 @@ namespace alroVan
 
 
 
-        #region boring autogenerated UminoCOntrol code.
+        #region Component Designer generated code
 
         /// <summary> 
         /// Clean up any resources being used.
