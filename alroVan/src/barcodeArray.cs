@@ -207,7 +207,7 @@ namespace alroVan
                 if (textASCII[i] == '\t')
                 {
                     //  skip ahead the length of the control character
-                    ret += "{TAB}".Length;
+                    ret += TAB_STRING.Length;
                 }
                 else ret++;
             }

@@ -129,12 +129,12 @@ namespace alroVan
                         // Searches back at most TAB_STRING.Length - 1 (4) characters for '{'.
                         // Example: "ab{TAB}c" clicked at 4 finds '{' at 2, then '}' at 6, and the
                         // caret moves to 7.
-                        while (text[at] != '{' && seek != "{TAB}".Length - 1 && at != 0)
+                        while (text[at] != '{' && seek != TAB_STRING.Length - 1 && at != 0)
                         {
                             at--;
                             seek++;
                         }
-                        if (seek != "{TAB}".Length - 1 && text[at] == '{')
+                        if (seek != TAB_STRING.Length - 1 && text[at] == '{')
                         {
                             //  seek forward to end of control string '}'
                             while (text[at] != '}')

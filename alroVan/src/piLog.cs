@@ -57,7 +57,7 @@ namespace alroVan
     var ticks = now.Ticks - lastTicks;
     var span = new TimeSpan(ticks);
 
-    var x = string.Format("\n[{0} {1}:{2}ms ({3}ms)] {4}", now.ToShortDateString(), now.ToLongTimeString(), now.Millisecond.ToString(), span.TotalMilliseconds.ToString(), s);
+    var entry = string.Format("\n[{0} {1}:{2}ms ({3}ms)] {4}", now.ToShortDateString(), now.ToLongTimeString(), now.Millisecond.ToString(), span.TotalMilliseconds.ToString(), s);
     lastTicks = now.Ticks;
 
     // Clears a read-only attribute before appending; a file that does not exist yet is made by
@@ -65,7 +65,7 @@ namespace alroVan
     if (File.Exists(logFile))
      File.SetAttributes(logFile, FileAttributes.Normal);
 
-    File.AppendAllText(logFile, x);
+    File.AppendAllText(logFile, entry);
    }
    catch (Exception)
    {

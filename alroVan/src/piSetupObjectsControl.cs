@@ -33,7 +33,7 @@ namespace alroVan
 		/// <summary>
 		/// Groupbox that hosts the item list.
 		/// </summary>
-		private GroupBox grpForename;
+		private GroupBox grpItems;
 
 		/// <summary>
 		/// The item list.
@@ -87,7 +87,7 @@ namespace alroVan
 		/// </summary>
 		/// <param name="sender">Event source.</param>
 		/// <param name="e">Event arguments.</param>
-		private void GrpForename_Enter(object sender, EventArgs e)
+		private void GrpItems_Enter(object sender, EventArgs e)
 		{
 		}
 
@@ -362,14 +362,14 @@ namespace alroVan
 			this.toolStrip1 = new System.Windows.Forms.ToolStrip();
 			this.tsbAddItem = new System.Windows.Forms.ToolStripButton();
 			this.tsbRemoveItem = new System.Windows.Forms.ToolStripButton();
-			this.grpForename = new System.Windows.Forms.GroupBox();
+			this.grpItems = new System.Windows.Forms.GroupBox();
 			this.lbItems = new System.Windows.Forms.ListBox();
 			this.lbObjectTypes = new System.Windows.Forms.ListBox();
 			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
 			this.tsbItemUp = new System.Windows.Forms.ToolStripButton();
 			this.tsbItemDown = new System.Windows.Forms.ToolStripButton();
 			this.toolStrip1.SuspendLayout();
-			this.grpForename.SuspendLayout();
+			this.grpItems.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// toolStrip1
@@ -418,19 +418,19 @@ namespace alroVan
 			this.tsbRemoveItem.ToolTipText = "Remove item";
 			this.tsbRemoveItem.Click += new System.EventHandler(this.TsbRemoveItem_Click);
 			// 
-			// grpForename
+			// grpItems
 			// 
-			this.grpForename.Controls.Add(this.lbItems);
-			this.grpForename.Font = new System.Drawing.Font("Segoe UI", 11F);
-			this.grpForename.Location = new System.Drawing.Point(256, 50);
-			this.grpForename.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-			this.grpForename.Name = "grpForename";
-			this.grpForename.Padding = new System.Windows.Forms.Padding(3, 4, 3, 4);
-			this.grpForename.Size = new System.Drawing.Size(320, 173);
-			this.grpForename.TabIndex = 6;
-			this.grpForename.TabStop = false;
-			this.grpForename.Text = "Items";
-			this.grpForename.Enter += new System.EventHandler(this.GrpForename_Enter);
+			this.grpItems.Controls.Add(this.lbItems);
+			this.grpItems.Font = new System.Drawing.Font("Segoe UI", 11F);
+			this.grpItems.Location = new System.Drawing.Point(256, 50);
+			this.grpItems.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+			this.grpItems.Name = "grpItems";
+			this.grpItems.Padding = new System.Windows.Forms.Padding(3, 4, 3, 4);
+			this.grpItems.Size = new System.Drawing.Size(320, 173);
+			this.grpItems.TabIndex = 6;
+			this.grpItems.TabStop = false;
+			this.grpItems.Text = "Items";
+			this.grpItems.Enter += new System.EventHandler(this.GrpItems_Enter);
 			// 
 			// lbItems
 			// 
@@ -493,13 +493,13 @@ namespace alroVan
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.AutoSize = true;
 			this.Controls.Add(this.lbObjectTypes);
-			this.Controls.Add(this.grpForename);
+			this.Controls.Add(this.grpItems);
 			this.Controls.Add(this.toolStrip1);
 			this.Name = "piSetupObjectsControl";
 			this.Size = new System.Drawing.Size(588, 409);
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();
-			this.grpForename.ResumeLayout(false);
+			this.grpItems.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}
