@@ -91,7 +91,7 @@ namespace alroVan {
                 case piConstants.ITEM_SUFFIX2_ID:
                 case piConstants.ITEM_BARCODE_ID:
                 case piConstants.ITEM_LEVEL_ID:
-                case 105:
+                case piItem.ITEM_MEDIA_SOURCE_ID:
                     break;
                 default:
                     retStr = string.Format(" LEFT JOIN pi{0} ON {2}.pi{1} = pi{0}.ID", name, id, tableName);
@@ -198,9 +198,9 @@ namespace alroVan {
                     list.Clear();
                     XmlNodeList xnl = xd.DocumentElement.GetElementsByTagName("column");
                     foreach (XmlElement xn in xnl) {
-                        piColumnInfo x = new piColumnInfo();
-                        list.Add(x);
-                        x.FromXML(xn);
+                        piColumnInfo ci = new piColumnInfo();
+                        list.Add(ci);
+                        ci.FromXML(xn);
                     }
                     retVal = true;
                 }

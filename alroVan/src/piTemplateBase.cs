@@ -131,7 +131,7 @@ namespace alroVan
         /// </summary>
         public piTemplateBase copy()
         {
-            piTemplateBase ny = new piTemplateBase();
+            piTemplateBase newTemplate = new piTemplateBase();
 
             System.Xml.XmlDocument xd = new XmlDocument();
             System.Xml.XmlNode xn = xd.CreateNode(XmlNodeType.Element, "main", "");
@@ -139,12 +139,12 @@ namespace alroVan
 
             this.toXML(ref xd, ref xn);
 
-            ny.fromXML(xn);
+            newTemplate.fromXML(xn);
             // The ID and name are set after fromXML so the copied ones do not survive.
-            ny.id = piTemplateBase.list.getNextID();
-            ny.name = piTemplateBase.getUniqueName();
+            newTemplate.id = piTemplateBase.list.getNextID();
+            newTemplate.name = piTemplateBase.getUniqueName();
 
-            return (ny);
+            return (newTemplate);
         }
 
         public override void toXML(ref XmlDocument xd, ref XmlNode xnMain)
@@ -156,11 +156,11 @@ namespace alroVan
             addItem(ref xd, ref xnMain, ITEM_TEMPLATE_TYPE, (int)this.templateType);
             
             //autos
-            foreach (piAuto test in this.autos)
+            foreach (piAuto auto in this.autos)
             {
                 System.Xml.XmlNode xnChild = xd.CreateNode(System.Xml.XmlNodeType.Element, ITEM_AUTO, "");
                 xnMain.AppendChild(xnChild);
-                test.toXML(ref xd, ref xnChild);
+                auto.toXML(ref xd, ref xnChild);
             }
 
             //items
@@ -183,11 +183,11 @@ namespace alroVan
                 {
                     case ITEM_AUTO:
                         {
-                            piAuto test = new piAuto();
+                            piAuto auto = new piAuto();
                             // Added before fromXML runs, so the object is in the collection even
                             // if its load throws.
-                            this.autos.Add(test);
-                            test.fromXML(xn);
+                            this.autos.Add(auto);
+                            auto.fromXML(xn);
                         }
                         break;                    
                     case ITEM_TRANSLATORID:
@@ -241,10 +241,10 @@ namespace alroVan
         {
             string s = "";
 
-            string typeTest = "Template";
+            string typeName = "Template";
             // Single quotes are doubled so a name like O'Neil stays inside the SQL string literal.
             string safeName = (this.name == null) ? "" : this.name.Replace("'", "''");
-            s = "INSERT INTO pi" + typeTest + " ('ID', 'Name') VALUES (" + this.id.ToString() + ", '" + safeName + "')";
+            s = "INSERT INTO pi" + typeName + " ('ID', 'Name') VALUES (" + this.id.ToString() + ", '" + safeName + "')";
 
             return (s);
         }

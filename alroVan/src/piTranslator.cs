@@ -122,7 +122,7 @@ namespace alroVan
 
         public bool ruleNameUsed(string name)
         {
-            return (this.items.isRuleNameUsed(name)); ;
+            return (this.items.isRuleNameUsed(name));
         }
 
         public static bool updateDBTable()
@@ -144,9 +144,9 @@ namespace alroVan
         {
             string s = "";
 
-            string typeTest = "Translator";
+            string typeName = "Translator";
             string safeName = (this.name == null) ? "" : this.name.Replace("'", "''");
-            s = "INSERT INTO pi" + typeTest + " ('ID', 'Name') VALUES (" + this.id.ToString() + ", '" + safeName + "')";
+            s = "INSERT INTO pi" + typeName + " ('ID', 'Name') VALUES (" + this.id.ToString() + ", '" + safeName + "')";
 
             return (s);
         }              
@@ -167,8 +167,6 @@ namespace alroVan
             {
 
                 string delimString = "";
-
-                KeysConverter kc = new KeysConverter();
 
                 foreach (delimiter d in this.delimiters)
                 {
@@ -203,14 +201,7 @@ namespace alroVan
         /// <returns></returns>
         public List<string> parse()
         {
-            piTranslator translator = this;
-
-            if (translator != null)
-            {
-                return(translator.parse(translator.barcode));
-            }
-
-            return (null);
+            return (parse(barcode));
         }
     }
 }

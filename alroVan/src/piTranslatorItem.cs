@@ -39,7 +39,7 @@ namespace alroVan
 
                     case ITEM_RULE:
                         {
-                            piRule lt = new piRule();
+                            piRule rule = new piRule();
 
                             // rules may have been set to null, so it is recreated before adding.
                             if(this.rules == null)
@@ -47,8 +47,8 @@ namespace alroVan
                                 this.rules = new piRuleCollection();
                             }
 
-                            this.rules.Add(lt);
-                            lt.fromXML(xn);
+                            this.rules.Add(rule);
+                            rule.fromXML(xn);
                         }
                         break;
                 }
