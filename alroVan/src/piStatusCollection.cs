@@ -31,10 +31,10 @@ namespace alroVan
 
             // The version written here is the current local time, so every save yields a new
             // version string.
-            string iso = piUtility.encodeDateTime(System.DateTime.Now);
+            string timeString = piUtility.encodeDateTime(System.DateTime.Now);
 
             xn = xd.CreateNode(System.Xml.XmlNodeType.Element, ITEM_XML_VERSION, "");
-            xn.InnerText = iso;
+            xn.InnerText = timeString;
             xi.AppendChild(xn);
         }
 

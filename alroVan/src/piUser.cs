@@ -114,10 +114,10 @@ namespace alroVan
         {
             string s = "";
 
-            string typeTest = "User";
+            string typeName = "User";
             // Doubled quotes keep the name inside the SQL string literal.
             string safeName = (this.name == null) ? "" : this.name.Replace("'", "''");
-            s = "INSERT INTO pi" + typeTest + " ('ID', 'Name') VALUES (" + this.id.ToString() + ", '" + safeName + "')";
+            s = "INSERT INTO pi" + typeName + " ('ID', 'Name') VALUES (" + this.id.ToString() + ", '" + safeName + "')";
 
             return (s);
         }
