@@ -665,7 +665,7 @@ namespace alroVan
 
                     if (dlg.ShowDialog() == DialogResult.Yes)
                     {
-                        piTranslator translator = (piTranslator)current;
+                        piTranslator translator = current;
 
                         delimiter.remove(translator.delimiters, delim);
                         lbDelimiters.Items.Remove(delim);
@@ -722,8 +722,7 @@ namespace alroVan
 
                         foreach (delimiter itm in piTranslatorCollection.delimiters)
                         {
-                            string definitive = itm.Value;
-                            lbDefaultDelimiters.Items.Add(definitive);
+                            lbDefaultDelimiters.Items.Add(itm.Value);
                         }
                     }
                     break;
@@ -864,10 +863,10 @@ namespace alroVan
             {
                 if (dlgGetString.Value == "")
                 {
-                    frmWarning dlg3 = new frmWarning();
-                    dlg3.Text = "Warning";
-                    dlg3.caption = "Translator must have a barcode!";
-                    dlg3.ShowDialog();
+                    frmWarning dlgWarning = new frmWarning();
+                    dlgWarning.Text = "Warning";
+                    dlgWarning.caption = "Translator must have a barcode!";
+                    dlgWarning.ShowDialog();
                     return;
                 }
 
