@@ -623,7 +623,7 @@ namespace alroVan
                     // Produces "SELECT <columns> FROM <mainTable> <joins> WHERE <filter>". The join
                     // text follows the table name directly; with no filter there is no WHERE.
                     _WIP_SQL = string.Format("SELECT {0} FROM {3} {1}{4}",
-                                columns, tables, 106, mainTable, filter);
+                                columns, tables, piItem.ITEM_DATETIME_ID, mainTable, filter);
                 }
 
                 // The cached text is returned unchanged until rebuildSQL is set again.
