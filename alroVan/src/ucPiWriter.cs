@@ -1427,6 +1427,7 @@ namespace alroVan
                     // are not queued.
                     if (!scanToScreen)
                     {
+                        preSequence();
                         addSequence();
                         updateTemplate();
                     }

@@ -163,6 +163,13 @@ namespace piWriter.Tests
                 Assert.Equal("C-21", box<TextBox>("tbCaseNo").Text);
                 Assert.Equal("8", box<TextBox>("tbGeneric1").Text);
                 Assert.Equal("H&E", box<ComboBox>("cbStain").SelectedItem);
+
+                // a scan that sets the inner auto: the outer range 1..2 adds two records with its value
+                piEnvironmentLite.current.scanDataToScreenItemsOnly = false;
+                ((piTranslator)piTranslator.list.fromID(0)).items.Add(new piTranslatorItem { name = "Suffix1", assignedItemID = item("Suffix1").id });
+                type("", "", "H&E", "1.2", "A.B");
+                scan("C-22,9,PAS,D");
+                Assert.Equal(new[] { "1D", "2D" }, session().Skip(1).Select(r => $"{r["pi5"]}{r["pi3"]}"));
             }
         }
 
